@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class ShopInfoText : MonoBehaviour
+{
+    public tk2dTextMesh InfoText;
+    public tk2dTextMesh upperText;
+
+    public KButton button;
+    
+    void Start()
+    {
+    
+    }
+
+    public void SetText( string Name, string Text)
+    {
+        if (upperText)
+            upperText.text = Name;
+
+        if( InfoText )
+            InfoText.text = Text;
+    }
+
+    void Update()
+    {
+        // Closes on button release. Each text field is optional in SetText.
+        if (button.State == KButton.KButtonState.UP)
+        {        
+            gameObject.SetActive(false);
+        }
+    }
+}
