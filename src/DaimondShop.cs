@@ -48,7 +48,7 @@ public class DaimondShop : MonoBehaviour
 		base.gameObject.SetActive(false);
 	}
 
-	private void OnEnabled()
+	private void OnEnable()
 	{
 		BuyComplete.SetActive(false);
 	}
@@ -60,7 +60,7 @@ public class DaimondShop : MonoBehaviour
 	{
 		for (int i = 0; i < ShopButtons.Count; i++)
 		{
-			if (ShopButtons[i].State == StateButton.Down)
+			if (ShopButtons[i].State == StateButton.Pressed)
 			{
 				test = "PRESS";
 				Buy(i);

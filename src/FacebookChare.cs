@@ -121,6 +121,7 @@ public class FacebookChare : MonoBehaviour
 		if (actionNR == 1)
 		{
 			FeedLinkDescription = "I am playing TNT Kart, check it out on Google Play and help me get all gold!";
+			moreDaimonds = 0;
 			// Day of month only, so the same day in a later month counts as already claimed.
 			if (PlayerPrefs.GetInt("today", -1) != DateTime.Now.Day)
 			{
@@ -175,7 +176,7 @@ public class FacebookChare : MonoBehaviour
 	{
 		debugText = "Logged in " + FB.IsLoggedIn;
 		// Each press sets the share action and logs in first if needed.
-		if (share.State == StateButton.Down)
+		if (share.State == StateButton.Pressed)
 		{
 			UnityEngine.Debug.Log("FacebookShare");
 			actionNR = 1;

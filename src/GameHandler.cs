@@ -58,7 +58,7 @@ public class GameHandler : MonoBehaviour
 	public void Win(int CurrentLevel, CreateLevelPiceHandler level, Timer timer)
 	{
 		winMenu.gameObject.SetActive(true);
-		winMenu.SetData(CurrentLevel, level.LevelTime, level.LevelCoins, level.LevelDynamits, timer.GetTimer, WorldHelper.GetItem(0), WorldHelper.GetItem(2));
+		winMenu.SetData(CurrentLevel, level.LevelTime, level.LevelCoins, level.LevelDynamits, timer.GetTimer, WorldHelper.GetItem(0), WorldHelper.GetItem(1));
 		if (PlayerPrefs.GetInt("CurrentLevel", 0) < CurrentLevel + 1)
 		{
 			PlayerPrefs.SetInt("CurrentLevel", CurrentLevel + 1);

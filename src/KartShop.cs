@@ -81,7 +81,7 @@ public class KartShop : MonoBehaviour {
 		if(MoreCoins.gameObject.activeInHierarchy){
 			return;
 		}
-		if(BackButton.State==ButtonState.Up){
+		if(BackButton.State==StateButton.Pressed){
 			gameObject.SetActive(false);
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 		}
@@ -91,14 +91,14 @@ public class KartShop : MonoBehaviour {
 		if(!timer.Check())
 			return;
 		
-		if(PowerShopButton.State==ButtonState.Up){
+		if(PowerShopButton.State==StateButton.Pressed){
 			PowerShop.SetActive(true);
 			gameObject.SetActive(false);
 		}
 		
 		
 		// The check is against the displayed, still animating coin count, not the stored total.
-		if(BuyButton.gameObject.activeInHierarchy && BuyButton.State==ButtonState.Up&&currentCoins>=CurrentKart.cost){
+		if(BuyButton.gameObject.activeInHierarchy && BuyButton.State==StateButton.Pressed&&currentCoins>=CurrentKart.cost){
 			PlayerPrefs.SetInt("KartNr"+counter, 1);
 			LoadObj(false);
 			WorldHelper.ChangeCoin(-CurrentKart.cost);
@@ -110,7 +110,7 @@ public class KartShop : MonoBehaviour {
 			FlurryAgent.Instance.logEvent("Menu_Shop_BuyKart", param);
 		}
 		
-		if(SelectButton.gameObject.activeInHierarchy && SelectButton.State==ButtonState.Up){
+		if(SelectButton.gameObject.activeInHierarchy && SelectButton.State==StateButton.Pressed){
 			PlayerPrefs.SetInt("currentKart", counter);
 			LoadObj(false);
 			var param = new Dictionary<string, string>();
@@ -118,7 +118,7 @@ public class KartShop : MonoBehaviour {
 			FlurryAgent.Instance.logEvent("Menu_Shop_ChangeKart", param);
 		}
 		
-		if(Next.gameObject.activeInHierarchy && Next.State==ButtonState.Up){
+		if(Next.gameObject.activeInHierarchy && Next.State==StateButton.Pressed){
 			
 			currentObject.animation.CrossFade("CenterLeft");
 			currentObject = (GameObject)Instantiate(animationObject);
@@ -134,7 +134,7 @@ public class KartShop : MonoBehaviour {
 			LoadObj(true);
 		
 		}
-		if(Prev.gameObject.activeInHierarchy && Prev.State==ButtonState.Up){
+		if(Prev.gameObject.activeInHierarchy && Prev.State==StateButton.Pressed){
 			
 			currentObject.animation.CrossFade("CenterRight");
 			currentObject = (GameObject)Instantiate(animationObject);

@@ -91,13 +91,13 @@ public class KartUpgrade : MonoBehaviour
         if (MoreCoins.gameObject.activeInHierarchy)
             return;                
 
-        if (BackButton.State == KButton.KButtonState.UP)
+        if (BackButton.State == StateButton.Pressed)
         {
             gameObject.SetActive(false);
             SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
         }
 
-        if (KartShopButton.State == KButton.KButtonState.UP)
+        if (KartShopButton.State == StateButton.Pressed)
         {
             gameObject.SetActive(false);
             KartShop.SetActive(true);
@@ -106,11 +106,11 @@ public class KartUpgrade : MonoBehaviour
         for (int i = 0; i < m_upgrade.Count; i++)
         {
             item = m_upgrade[i];
-            if (item.Info.State == KButton.KButtonState.UP)            
+            if (item.Info.State == StateButton.Pressed)            
                 Info(i);
             
 
-            if (item.Uppgrade.State == KButton.KButtonState.UP)
+            if (item.Uppgrade.State == StateButton.Pressed)
             {
                 Debug.Log("hi");
                 Uppgrade(i);

@@ -48,7 +48,7 @@ public class LevelMenu : MonoBehaviour
         {
             prev.gameObject.SetActive(true);
             nr += value * 5;
-            if (nr >= TotalLevels - value * 5)
+            if (nr >= TotalLevels - 5)
                 next.gameObject.SetActive(false);
 
             Calc();
@@ -70,7 +70,7 @@ public class LevelMenu : MonoBehaviour
         }
         else
         {
-            if (ShopMenuButton.State == KButton.KButtonState.UP )
+            if (ShopMenuButton.State == StateButton.Pressed )
             {
                 ShopObject.SetActive(true);                
                 FlurryAgent.Instance.logEvent("Menu_Shop");
@@ -95,7 +95,7 @@ public class LevelMenu : MonoBehaviour
                         return;
                     }
                     else
-                        if (next.State == KButton.KButtonState.UP)
+                        if (next.State == StateButton.Pressed)
                         {
                             prev.gameObject.SetActive(true);
                             
@@ -111,7 +111,7 @@ public class LevelMenu : MonoBehaviour
                             return;
                         }
                         else
-                            if (prev.State == KButton.KButtonState.UP)
+                            if (prev.State == StateButton.Pressed)
                             {
                                 next.gameObject.SetActive(true);
                                 
@@ -131,7 +131,7 @@ public class LevelMenu : MonoBehaviour
                             }
             }
 
-            if (MenuButton.State == KButton.KButtonState.UP)
+            if (MenuButton.State == StateButton.Pressed)
             {
                 trans.Play(true);
 			    m_toMenu = true;
@@ -160,7 +160,7 @@ public class LevelMenu : MonoBehaviour
     /// </summary>
     void CheckButton(LevelNodeInfo info)
     {
-        if (info.button.State == KButton.KButtonState.UP)
+        if (info.button.State == StateButton.Pressed)
         {
             Debug.Log(info.nr );
             WorldHelper.LevelPicked = info.nr;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using OnePF;
 using System.Collections.Generic;
-using I2.Loc;
 
 public class OpenGameShop : MonoBehaviour
 {
@@ -48,7 +47,7 @@ public class OpenGameShop : MonoBehaviour
 	{
 		for(int i = 0; i < buttons.Count ;i++)
 		{
-			if(buttons[i].State == KStateFlag.None)
+			if(buttons[i].State == StateButton.Pressed)
 			{
 				if(!GameShop.activeInHierarchy)
 				{

@@ -55,7 +55,7 @@ public class PausedMenu : MonoBehaviour
 			}
 			return;
 		}
-		if ((bool)MainMenu && MainMenu.State == StateButton.Down)
+		if ((bool)MainMenu && MainMenu.State == StateButton.Pressed)
 		{
 			WorldHelper.fead2.Play(true);
 			m_toMenu = true;
@@ -69,7 +69,7 @@ public class PausedMenu : MonoBehaviour
 			};
 			FlurryAgent.Instance.logEvent("Game_Level_Pause_MainMenu", parameters);
 		}
-		if ((bool)LevelMenu && LevelMenu.State == StateButton.Down)
+		if ((bool)LevelMenu && LevelMenu.State == StateButton.Pressed)
 		{
 			WorldHelper.fead2.Play(true);
 			m_toMenu = true;
@@ -83,7 +83,7 @@ public class PausedMenu : MonoBehaviour
 			};
 			FlurryAgent.Instance.logEvent("Game_Level_Pause_LevelMenu", parameters2);
 		}
-		if ((bool)Continue && Continue.State == StateButton.Down)
+		if ((bool)Continue && Continue.State == StateButton.Pressed)
 		{
 			base.gameObject.SetActive(false);
 			// The button state is reset so the press is not handled again when the menu is

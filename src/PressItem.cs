@@ -12,7 +12,7 @@ public class PressItem : MonoBehaviour
 	private void Update()
 	{
 		// Pressing the item throws dynamite at this object and locks the kart jump.
-		if (button.State == StateButton.Down)
+		if (button.State == StateButton.Pressed)
 		{
 			ThrowTarget.instance.Throw(base.gameObject);
 			KartJump.instace.Lock();

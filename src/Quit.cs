@@ -11,8 +11,8 @@ public class Quit : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Quits on button release.
-		if( button.State == KButton.KButtonState.UP )
+		// Quits on button press.
+		if( button.State == StateButton.Pressed )
 		{
 			Application.Quit();
 		}

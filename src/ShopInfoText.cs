@@ -23,8 +23,8 @@ public class ShopInfoText : MonoBehaviour
 
     void Update()
     {
-        // Closes on button release. Each text field is optional in SetText.
-        if (button.State == KButton.KButtonState.UP)
+        // Closes on button press. Each text field is optional in SetText.
+        if (button.State == StateButton.Pressed)
         {        
             gameObject.SetActive(false);
         }

@@ -10,7 +10,7 @@ public class ShowCredits : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(button.State==ButtonState.Up){
+		if(button.State==StateButton.Pressed){
 			Credits.SetActive(!Credits.activeInHierarchy);
 		}
 		

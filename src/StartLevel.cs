@@ -130,7 +130,12 @@ public class StartLevel : MonoBehaviour
         }
         else if (m_nextLevel)
         { 
-        
+            if (WorldHelper.fead2.Done)
+            {
+                m_nextLevel = false;
+                WorldHelper.LevelPicked = CurrentLevel;
+                Application.LoadLevel(3);
+            }
         }
         else if (!WorldHelper.GamePaused && Begin )
         {

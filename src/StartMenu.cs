@@ -33,14 +33,14 @@ public class StartMenu : MonoBehaviour {
 	}
 	
 	void CheckButtons(){
-		if(StartButton.State==ButtonState.Up){
+		if(StartButton.State==StateButton.Pressed){
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 			buttonPressed = 0;
 			trans.Play(true);
 			
 		}
 		
-		if(MoreGames.State==ButtonState.Up){
+		if(MoreGames.State==StateButton.Pressed){
 			FlurryAgent.Instance.logEvent("ChartBoost_MoreGames");
 			ChartboostExample.obj.MoreGames();
 		}

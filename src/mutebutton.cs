@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Audio;
 
 /// <summary>
 /// Toggles global audio on each click and stores the choice under the "Volume" key.
@@ -51,7 +50,7 @@ public class MuteButton : MonoBehaviour
     }
     void Update()
     {
-        if (button.State == KButton.ButtonState.CLICKED)
+        if (button.State == StateButton.Pressed)
         {
             SoundValue = !SoundValue;
             Check();

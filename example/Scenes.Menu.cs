@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void BuildIntro()
+	{
+	}
+	static void BuildMainMenu()
+	{
+	}
+}

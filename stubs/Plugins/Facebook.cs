@@ -1,0 +1,210 @@
+// Stand-in for the Facebook sign-in and feed plugin (not available here): signs in at once and "posts" by writing one console line; nothing is sent.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public delegate void InitDelegate();
+
+public delegate void HideUnityDelegate(bool isGameShown);
+
+public delegate void FacebookDelegate(FBResult result);
+
+public class FBResult
+{
+	public FBResult(string text, string error = null)
+	{
+		Text = text;
+		Error = error;
+	}
+
+	// Null when the call went fine.
+	public string Error { get; private set; }
+
+	public string Text { get; private set; }
+}
+
+public static class FB
+{
+	// The project's own loader, in the game assembly, which this assembly cannot reference.
+	const string LoaderTypeName = "Facebook.IOSFacebookLoader";
+
+	static Facebook.IFacebook facebook;
+	static InitDelegate onInitComplete;
+	static HideUnityDelegate onHideUnity;
+
+	public static bool IsLoggedIn
+	{
+		get { return facebook != null && facebook.IsLoggedIn; }
+	}
+
+	// Keeps the callbacks and starts the loader; the loader's Start hands over the implementation and calls its Init.
+	public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null)
+	{
+		FB.onInitComplete = onInitComplete;
+		FB.onHideUnity = onHideUnity;
+
+		Type loaderType = FindType(LoaderTypeName);
+		if (loaderType == null)
+			throw new InvalidOperationException("FB.Init: type " + LoaderTypeName + " was not found in the loaded assemblies");
+
+		GameObject loader = new GameObject("FacebookLoader");
+		loader.AddComponent(loaderType);
+	}
+
+	public static void Login(string scope, FacebookDelegate callback)
+	{
+		if (facebook == null)
+		{
+			NotReady(callback);
+			return;
+		}
+		facebook.Login(scope, callback);
+	}
+
+	public static void Feed(
+		string toId,
+		string link,
+		string linkName,
+		string linkCaption,
+		string linkDescription,
+		string picture,
+		string mediaSource,
+		string actionName,
+		string actionLink,
+		string reference,
+		Dictionary<string, string[]> properties,
+		FacebookDelegate callback)
+	{
+		if (facebook == null)
+		{
+			NotReady(callback);
+			return;
+		}
+		facebook.Feed(toId, link, linkName, linkCaption, linkDescription, picture, mediaSource, actionName, actionLink, reference, properties, callback);
+	}
+
+	static void NotReady(FacebookDelegate callback)
+	{
+		if (callback != null)
+			callback(new FBResult(null, "FB.Init has not finished"));
+	}
+
+	static Type FindType(string fullName)
+	{
+		foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+		{
+			Type type = assembly.GetType(fullName);
+			if (type != null)
+				return type;
+		}
+		return null;
+	}
+
+	public abstract class CompiledFacebookLoader : MonoBehaviour
+	{
+		protected abstract Facebook.IFacebook fb { get; }
+
+		protected void Start()
+		{
+			FB.facebook = fb;
+			FB.facebook.Init(FB.onInitComplete, FB.onHideUnity);
+			Destroy(this);
+		}
+	}
+}
+
+namespace Facebook
+{
+	public interface IFacebook
+	{
+		bool IsLoggedIn { get; }
+
+		void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity);
+
+		void Login(string scope, FacebookDelegate callback);
+
+		void Feed(
+			string toId,
+			string link,
+			string linkName,
+			string linkCaption,
+			string linkDescription,
+			string picture,
+			string mediaSource,
+			string actionName,
+			string actionLink,
+			string reference,
+			Dictionary<string, string[]> properties,
+			FacebookDelegate callback);
+	}
+
+	public enum IfNotExist
+	{
+		AddNew,
+		ReturnNull
+	}
+
+	public static class FBComponentFactory
+	{
+		const string GameObjectName = "UnityFacebookSDKPlugin";
+
+		// Finds or creates the one plugin object and returns its T, adding one when asked to.
+		public static T GetComponent<T>(IfNotExist ifNotExist = IfNotExist.AddNew) where T : MonoBehaviour
+		{
+			GameObject pluginObject = GameObject.Find(GameObjectName);
+			if (pluginObject == null)
+			{
+				pluginObject = new GameObject(GameObjectName);
+				UnityEngine.Object.DontDestroyOnLoad(pluginObject);
+			}
+
+			T component = pluginObject.GetComponent<T>();
+			if (component == null && ifNotExist == IfNotExist.AddNew)
+				component = pluginObject.AddComponent<T>();
+			return component;
+		}
+	}
+
+	public class IOSFacebook : MonoBehaviour, IFacebook
+	{
+		bool isLoggedIn;
+
+		public bool IsLoggedIn
+		{
+			get { return isLoggedIn; }
+		}
+
+		public void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
+		{
+			if (onInitComplete != null)
+				onInitComplete();
+		}
+
+		public void Login(string scope, FacebookDelegate callback)
+		{
+			isLoggedIn = true;
+			if (callback != null)
+				callback(new FBResult("logged in"));
+		}
+
+		public void Feed(
+			string toId,
+			string link,
+			string linkName,
+			string linkCaption,
+			string linkDescription,
+			string picture,
+			string mediaSource,
+			string actionName,
+			string actionLink,
+			string reference,
+			Dictionary<string, string[]> properties,
+			FacebookDelegate callback)
+		{
+			Debug.Log("Facebook: posted \"" + linkName + "\": " + linkDescription);
+			if (callback != null)
+				callback(new FBResult("posted"));
+		}
+	}
+}
