@@ -35,7 +35,19 @@ public static class FB
 
 	public static bool IsLoggedIn
 	{
-		get { return facebook != null && facebook.IsLoggedIn; }
+		get { return Current != null && Current.IsLoggedIn; }
+	}
+
+	// The implementation the loader handed in; none once its object is gone.
+	static Facebook.IFacebook Current
+	{
+		get
+		{
+			UnityEngine.Object component = facebook as UnityEngine.Object;
+			if (!ReferenceEquals(component, null) && !component)
+				facebook = null;
+			return facebook;
+		}
 	}
 
 	// Keeps the callbacks and starts the loader; the loader's Start hands over the implementation and calls its Init.
@@ -54,12 +66,12 @@ public static class FB
 
 	public static void Login(string scope, FacebookDelegate callback)
 	{
-		if (facebook == null)
+		if (Current == null)
 		{
 			NotReady(callback);
 			return;
 		}
-		facebook.Login(scope, callback);
+		Current.Login(scope, callback);
 	}
 
 	public static void Feed(
@@ -76,12 +88,12 @@ public static class FB
 		Dictionary<string, string[]> properties,
 		FacebookDelegate callback)
 	{
-		if (facebook == null)
+		if (Current == null)
 		{
 			NotReady(callback);
 			return;
 		}
-		facebook.Feed(toId, link, linkName, linkCaption, linkDescription, picture, mediaSource, actionName, actionLink, reference, properties, callback);
+		Current.Feed(toId, link, linkName, linkCaption, linkDescription, picture, mediaSource, actionName, actionLink, reference, properties, callback);
 	}
 
 	static void NotReady(FacebookDelegate callback)
