@@ -32,8 +32,8 @@ namespace UnityEngine
 		/// <summary>Forgets every object, every PlayerPref and the static state; scene builders stay.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in s_objects) go.m_destroyed = true;
-			foreach (Component c in s_components) c.m_destroyed = true;
+			foreach (GameObject go in s_objects.ToArray())
+				if (go && go.transform.parent == null) DestroyNow(go);
 			s_objects.Clear();
 			s_components.Clear();
 			s_destroyQueue.Clear();
