@@ -81,6 +81,8 @@ public static class Kit
 	public static GameObject Keeper(GameObject parent = null)
 	{
 		GameObject go = Obj("Sound", parent);
+		// Inactive while it is filled, so its Awake sees the lists even outside a scene load.
+		go.SetActive(false);
 		MusikPlayer music = go.AddComponent<MusikPlayer>();
 		music.MusikList = new List<MusikData> {
 			new MusikData { Name = "Menu", Clips = Clip("Menu") },
@@ -94,6 +96,7 @@ public static class Kit
 			effects.SoundEffects.Add(new SoundEffect { Name = name, Clips = new List<AudioClip> { Clip(name) } });
 		go.AddComponent<main>();
 		go.AddComponent<ChartboostExample>();
+		go.SetActive(true);
 		return go;
 	}
 }
