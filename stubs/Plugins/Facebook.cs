@@ -1,7 +1,6 @@
 // Stand-in for the Facebook sign-in and feed plugin (not available here): signs in at once and "posts" by writing one console line; nothing is sent.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public delegate void InitDelegate();
@@ -56,12 +55,7 @@ public static class FB
 		FB.onInitComplete = onInitComplete;
 		FB.onHideUnity = onHideUnity;
 
-		Type loaderType = FindType(LoaderTypeName);
-		if (loaderType == null)
-			throw new InvalidOperationException("FB.Init: type " + LoaderTypeName + " was not found in the loaded assemblies");
-
-		GameObject loader = new GameObject("FacebookLoader");
-		loader.AddComponent(loaderType);
+		new GameObject("FacebookLoader").AddComponent(LoaderTypeName);
 	}
 
 	public static void Login(string scope, FacebookDelegate callback)
@@ -74,19 +68,8 @@ public static class FB
 		Current.Login(scope, callback);
 	}
 
-	public static void Feed(
-		string toId,
-		string link,
-		string linkName,
-		string linkCaption,
-		string linkDescription,
-		string picture,
-		string mediaSource,
-		string actionName,
-		string actionLink,
-		string reference,
-		Dictionary<string, string[]> properties,
-		FacebookDelegate callback)
+	public static void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture, string mediaSource,
+		string actionName, string actionLink, string reference, Dictionary<string, string[]> properties, FacebookDelegate callback)
 	{
 		if (Current == null)
 		{
@@ -100,17 +83,6 @@ public static class FB
 	{
 		if (callback != null)
 			callback(new FBResult(null, "FB.Init has not finished"));
-	}
-
-	static Type FindType(string fullName)
-	{
-		foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-		{
-			Type type = assembly.GetType(fullName);
-			if (type != null)
-				return type;
-		}
-		return null;
 	}
 
 	public abstract class CompiledFacebookLoader : MonoBehaviour
@@ -136,19 +108,8 @@ namespace Facebook
 
 		void Login(string scope, FacebookDelegate callback);
 
-		void Feed(
-			string toId,
-			string link,
-			string linkName,
-			string linkCaption,
-			string linkDescription,
-			string picture,
-			string mediaSource,
-			string actionName,
-			string actionLink,
-			string reference,
-			Dictionary<string, string[]> properties,
-			FacebookDelegate callback);
+		void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture, string mediaSource,
+		string actionName, string actionLink, string reference, Dictionary<string, string[]> properties, FacebookDelegate callback);
 	}
 
 	public enum IfNotExist
@@ -200,19 +161,8 @@ namespace Facebook
 				callback(new FBResult("logged in"));
 		}
 
-		public void Feed(
-			string toId,
-			string link,
-			string linkName,
-			string linkCaption,
-			string linkDescription,
-			string picture,
-			string mediaSource,
-			string actionName,
-			string actionLink,
-			string reference,
-			Dictionary<string, string[]> properties,
-			FacebookDelegate callback)
+		public void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture, string mediaSource,
+		string actionName, string actionLink, string reference, Dictionary<string, string[]> properties, FacebookDelegate callback)
 		{
 			Debug.Log("Facebook: posted \"" + linkName + "\": " + linkDescription);
 			if (callback != null)
