@@ -35,6 +35,8 @@ public class KartRunner : MonoBehaviour {
 	public KartSettings Settings = new KartSettings();
 
 	public KartItems CurrentKart;
+	// The camera follows the kart's height only while the kart is on the ground.
+	public KFollow kfollow;
 	public bool Dead;
 	public bool Grounded { get; private set; }
 
@@ -95,6 +97,9 @@ public class KartRunner : MonoBehaviour {
 				Grounded = false;
 			}
 		}
+
+		if(kfollow != null)
+			kfollow.FollowY = Grounded;
 
 		if(!Grounded){
 			transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.identity, RotationBackSpeed * Time.deltaTime);

@@ -123,8 +123,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1;
+		public float pitch = 1;
 		public bool mute, loop, isPlaying;
+		float m_volume = 1;
+		/// <summary>Kept within 0..1, as Unity does.</summary>
+		public float volume { get { return m_volume; } set { m_volume = Mathf.Clamp01(value); } }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}
