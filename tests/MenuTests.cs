@@ -168,6 +168,20 @@ public class MenuTests : Play
 		Assert.Equal("7", Find<tk2dTextMesh>("TotalThrows").text);
 	}
 
+	[Fact]
+	public void TextHelpersShadowCopyAndFollowTheirTextsAndAPressedButtonGrows()
+	{
+		PlayerPrefs.SetInt("TotalC", 25);
+		Menu();
+		Run("wait 1", "tap CreditsButton");
+		Assert.Equal(1.2f, Find("CreditsButton").transform.localScale.x, 3);
+		Run("wait 0.5");
+		Assert.Equal(1f, Find("CreditsButton").transform.localScale.x, 3);
+		Assert.Equal("25", Find<tk2dTextMesh>("TotalCoinsShadow").text);
+		Assert.Equal("Main Menu", Find("Title").transform.GetChild(0).GetComponent<tk2dTextMesh>().text);
+		Assert.Equal("Ride for the gold", Find("Subtitle").transform.GetChild(0).GetComponent<tk2dTextMesh>().text);
+	}
+
 	// The rules the jobs rest on.
 
 	[Fact]
