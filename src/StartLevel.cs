@@ -132,7 +132,6 @@ public class StartLevel : MonoBehaviour
         { 
             if (WorldHelper.fead2.Done)
             {
-                m_nextLevel = false;
                 WorldHelper.LevelPicked = CurrentLevel;
                 Application.LoadLevel(3);
             }
