@@ -222,9 +222,9 @@ public class LevelMenuTests : Play
 	public void TheSavedPageComesBackWithItsButtons()
 	{
 		PlayerPrefs.SetInt("CurrentLevel", 40);
-		PlayerPrefs.SetInt("CurrentLevelSide", 1);
+		PlayerPrefs.SetInt("CurrentLevelSide", 2);
 		Open();
-		Assert.Equal("6", Text("Normal0Nr"));
+		Assert.Equal("11", Text("Normal0Nr"));
 		Assert.True(Shown("PrevPage"));
 		Assert.True(Shown("NextPage"));
 
