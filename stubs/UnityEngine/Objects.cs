@@ -320,7 +320,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					if (!engine && !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
 					if (!engine && !Serializable(f.FieldType)) continue;
 					f.SetValue(to, CopyValue(f.GetValue(from), map, engine));
@@ -337,7 +337,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type ft = f.FieldType;
-					if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(o) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+					if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(o) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
 					if (ft == typeof(string)) f.SetValue(o, "");
 					else if (ft.IsArray && Serializable(ft)) f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsValueType && Serializable(ft))
