@@ -40,6 +40,17 @@ public static class Kit
 		return Button(name, Obj(name + "Holder", parent, x, y), 0, 0, w, h);
 	}
 
+	/// <summary>A sprite animation of blank frames on go, its sprite hidden until it plays.</summary>
+	public static PlaySpriteAnimation Animation(GameObject go, int frames)
+	{
+		Sprite(go, 1, 1).enabled = false;
+		PlaySpriteAnimation anim = go.AddComponent<PlaySpriteAnimation>();
+		anim.sprites = new SpriteTimer[frames];
+		for (int i = 0; i < frames; i++)
+			anim.sprites[i] = new SpriteTimer { sprite = Blank(go.name + i) };
+		return anim;
+	}
+
 	public static tk2dTextMesh Text(string name, GameObject parent, float x, float y, string text = "")
 	{
 		GameObject go = Obj(name, parent, x, y);

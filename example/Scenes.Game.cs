@@ -89,7 +89,7 @@ public static partial class Scenes
 		dynamit.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
 		dynamit.GetComponent<BoxCollider2D>().isTrigger = true;
 		GameObject expl = Kit.Obj("Explosion", prefabs);
-		lo.ExplAnimation = GameAnimation(expl, 3);
+		lo.ExplAnimation = Kit.Animation(expl, 3);
 		expl.AddComponent<KillOnDoneAnimation>();
 		lo.Coin = Kit.Obj("Coin", prefabs);
 		lo.Coin.AddComponent<Coin>().LoadCoin = GameLoadCoin(prefabs);
@@ -108,8 +108,8 @@ public static partial class Scenes
 			Kit.Sprite(body, 1.4f, 1);
 			KartItems items = body.AddComponent<KartItems>();
 			items.kartParticle = body.AddComponent<ParticleEmitter>();
-			items.throwAnimation = GameAnimation(Kit.Obj("Throw", body, 0.3f, 0.5f), 2);
-			items.explotionSprite = GameAnimation(Kit.Obj("Blast", body, 0, -0.3f), 3);
+			items.throwAnimation = Kit.Animation(Kit.Obj("Throw", body, 0.3f, 0.5f), 2);
+			items.explotionSprite = Kit.Animation(Kit.Obj("Blast", body, 0, -0.3f), 3);
 			runner.Karts.Add(items);
 		}
 		ThrowDynamit thrower = kart.AddComponent<ThrowDynamit>();
@@ -292,16 +292,5 @@ public static partial class Scenes
 		go.AddComponent<DragToPlayer>().trigger = check;
 		go.AddComponent<TriggerDestroy>();
 		return go;
-	}
-
-	/// <summary>A sprite animation of frames blank frames on go.</summary>
-	static PlaySpriteAnimation GameAnimation(GameObject go, int frames)
-	{
-		Kit.Sprite(go, 1, 1).enabled = false;
-		PlaySpriteAnimation anim = go.AddComponent<PlaySpriteAnimation>();
-		anim.sprites = new SpriteTimer[frames];
-		for (int i = 0; i < frames; i++)
-			anim.sprites[i] = new SpriteTimer { sprite = Kit.Blank(go.name + i) };
-		return anim;
 	}
 }

@@ -31,11 +31,11 @@ public static partial class Scenes
 			runner.Karts.Add(body.AddComponent<KartItems>());
 		}
 		KartJump jump = runnerGo.AddComponent<KartJump>();
-		jump.animation = WorkshopAnim("JumpAnim", runnerGo, 0, 0.5f, false);
-		jump.playExp = WorkshopAnim("JumpExp", runnerGo, 0, -0.3f, false);
+		jump.animation = Kit.Animation(Kit.Obj("JumpAnim", runnerGo, 0, 0.5f), 3);
+		jump.playExp = Kit.Animation(Kit.Obj("JumpExp", runnerGo, 0, -0.3f), 3);
 		ThrowTarget thrower = runnerGo.AddComponent<ThrowTarget>();
 		thrower.ThrowPoint = Kit.Obj("ThrowPoint", runnerGo, 0.5f, 1);
-		thrower.animation = WorkshopAnim("ThrowAnim", runnerGo, 0.3f, 1, false);
+		thrower.animation = Kit.Animation(Kit.Obj("ThrowAnim", runnerGo, 0.3f, 1), 3);
 		thrower.Dynamit = Kit.Obj("Dynamit");
 		Kit.Sprite(thrower.Dynamit, 0.3f, 0.6f);
 		thrower.Dynamit.SetActive(false);
@@ -97,7 +97,9 @@ public static partial class Scenes
 		simple.Loop = true;
 		Kit.Obj("Wheel", null, -4, 0).AddComponent<Rotate>().RotationSpeed = 90;
 		Kit.Obj("Smoke", null, -2, 0).AddComponent<DestroyInSec>().sec = 2;
-		WorkshopAnim("Explosion", null, 0, 0, true).gameObject.AddComponent<KillOnDoneAnimation>();
+		PlaySpriteAnimation explosion = Kit.Animation(Kit.Obj("Explosion"), 3);
+		explosion.PlayOnStart = true;
+		explosion.gameObject.AddComponent<KillOnDoneAnimation>();
 		KsimplePartikleHandler sparks = Kit.Obj("Sparks", null, 2, 0).AddComponent<KsimplePartikleHandler>();
 		sparks.PartikleCount = 5;
 		GameObject spark = Kit.Obj("Spark", prefabs);
@@ -108,18 +110,5 @@ public static partial class Scenes
 		sparks.RotationDir = Vector3.up;
 		sparks.RotationPower = 2;
 		sparks.ASpeed = 1;
-	}
-
-	/// <summary>A three-frame sprite animation, played once.</summary>
-	static PlaySpriteAnimation WorkshopAnim(string name, GameObject parent, float x, float y, bool playOnStart)
-	{
-		GameObject go = Kit.Obj(name, parent, x, y);
-		Kit.Sprite(go);
-		PlaySpriteAnimation anim = go.AddComponent<PlaySpriteAnimation>();
-		anim.sprites = new SpriteTimer[3];
-		for (int i = 0; i < 3; i++)
-			anim.sprites[i] = new SpriteTimer { sprite = Kit.Blank(name + i) };
-		anim.PlayOnStart = playOnStart;
-		return anim;
 	}
 }

@@ -63,7 +63,7 @@ public class KartRunner : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(!enabled || Dead || WorldHelper.GamePaused){
+		if(Dead || WorldHelper.GamePaused){
 			WorldHelper.PlayerPos = transform.position;
 			return;
 		}

@@ -53,73 +53,29 @@ namespace OnePF
 	{
 		List<Purchase> purchases;
 
+		// A copy, so a caller may consume while it walks the list.
 		public Inventory(List<Purchase> purchases)
 		{
 			this.purchases = new List<Purchase>(purchases);
 		}
 
-		// A copy, so a caller may consume while it walks the list.
 		public List<Purchase> GetAllPurchases()
 		{
-			return new List<Purchase>(purchases);
+			return purchases;
 		}
 	}
 
+	// Plain delegate fields, so the billing stand-in below can raise them.
 	public static class OpenIABEventManager
 	{
-		// billingSupportedEvent and queryInventoryFailedEvent are never raised here: billing is never supported and the inventory query never fails.
-#pragma warning disable 0067
-		public static event Action billingSupportedEvent;
-		public static event Action<string> billingNotSupportedEvent;
-		public static event Action<Inventory> queryInventorySucceededEvent;
-		public static event Action<string> queryInventoryFailedEvent;
-		public static event Action<Purchase> purchaseSucceededEvent;
-		public static event Action<int, string> purchaseFailedEvent;
-		public static event Action<Purchase> consumePurchaseSucceededEvent;
-		public static event Action<string> consumePurchaseFailedEvent;
-#pragma warning restore 0067
-
-		internal static void RaiseBillingNotSupported(string error)
-		{
-			Action<string> handler = billingNotSupportedEvent;
-			if (handler != null)
-				handler(error);
-		}
-
-		internal static void RaiseQueryInventorySucceeded(Inventory inventory)
-		{
-			Action<Inventory> handler = queryInventorySucceededEvent;
-			if (handler != null)
-				handler(inventory);
-		}
-
-		internal static void RaisePurchaseSucceeded(Purchase purchase)
-		{
-			Action<Purchase> handler = purchaseSucceededEvent;
-			if (handler != null)
-				handler(purchase);
-		}
-
-		internal static void RaisePurchaseFailed(int errorCode, string error)
-		{
-			Action<int, string> handler = purchaseFailedEvent;
-			if (handler != null)
-				handler(errorCode, error);
-		}
-
-		internal static void RaiseConsumePurchaseSucceeded(Purchase purchase)
-		{
-			Action<Purchase> handler = consumePurchaseSucceededEvent;
-			if (handler != null)
-				handler(purchase);
-		}
-
-		internal static void RaiseConsumePurchaseFailed(string error)
-		{
-			Action<string> handler = consumePurchaseFailedEvent;
-			if (handler != null)
-				handler(error);
-		}
+		public static Action billingSupportedEvent;
+		public static Action<string> billingNotSupportedEvent;
+		public static Action<Inventory> queryInventorySucceededEvent;
+		public static Action<string> queryInventoryFailedEvent;
+		public static Action<Purchase> purchaseSucceededEvent;
+		public static Action<int, string> purchaseFailedEvent;
+		public static Action<Purchase> consumePurchaseSucceededEvent;
+		public static Action<string> consumePurchaseFailedEvent;
 	}
 
 	public static class OpenIAB
@@ -129,26 +85,26 @@ namespace OnePF
 
 		public static void init(Options options)
 		{
-			OpenIABEventManager.RaiseBillingNotSupported("no store here");
+			OpenIABEventManager.billingNotSupportedEvent?.Invoke("no store here");
 		}
 
 		public static void purchaseProduct(string sku, string payload)
 		{
 			Debug.Log("Billing: purchase of " + sku + " failed (no store here)");
-			OpenIABEventManager.RaisePurchaseFailed(-1, "no store here");
+			OpenIABEventManager.purchaseFailedEvent?.Invoke(-1, "no store here");
 		}
 
 		public static void queryInventory()
 		{
-			OpenIABEventManager.RaiseQueryInventorySucceeded(new Inventory(owned));
+			OpenIABEventManager.queryInventorySucceededEvent?.Invoke(new Inventory(owned));
 		}
 
 		public static void consumeProduct(Purchase purchase)
 		{
 			if (purchase != null && owned.Remove(purchase))
-				OpenIABEventManager.RaiseConsumePurchaseSucceeded(purchase);
+				OpenIABEventManager.consumePurchaseSucceededEvent?.Invoke(purchase);
 			else
-				OpenIABEventManager.RaiseConsumePurchaseFailed("not owned");
+				OpenIABEventManager.consumePurchaseFailedEvent?.Invoke("not owned");
 		}
 
 		// For tests only: the one way a purchase succeeds.
@@ -156,7 +112,7 @@ namespace OnePF
 		{
 			Purchase purchase = new Purchase(sku);
 			owned.Add(purchase);
-			OpenIABEventManager.RaisePurchaseSucceeded(purchase);
+			OpenIABEventManager.purchaseSucceededEvent?.Invoke(purchase);
 		}
 	}
 }

@@ -32,8 +32,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, every PlayerPref and the static state; scene builders stay.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in s_objects.ToArray())
-				if (go && go.transform.parent == null) DestroyNow(go);
+			DestroyRoots(true);
 			s_objects.Clear();
 			s_components.Clear();
 			s_destroyQueue.Clear();
@@ -41,7 +40,6 @@ namespace UnityEngine
 			s_loading = false;
 			Quitted = false;
 			Time.timeScale = 1;
-			Time.time = 0;
 			Time.deltaTime = 0;
 			Input.Reset();
 			PlayerPrefs.DeleteAll();
@@ -56,9 +54,7 @@ namespace UnityEngine
 		public static void LoadScene(int index)
 		{
 			s_pendingLevel = -1;
-			foreach (GameObject go in s_objects.ToArray())
-				if (go && go.transform.parent == null && !go.m_keep) DestroyNow(go);
-			Prune();
+			DestroyRoots(false);
 			Application.loadedLevel = index;
 			Action builder;
 			if (!s_scenes.TryGetValue(index, out builder)) throw new ArgumentException("No scene " + index);
@@ -74,7 +70,6 @@ namespace UnityEngine
 		public static void RunFrame()
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
 			Input.BeginFrame();
 			StartPending();
 			Physics2D.Step(Time.deltaTime);
@@ -100,10 +95,16 @@ namespace UnityEngine
 		{
 			Debug.Log("Application quit");
 			Broadcast("OnApplicationQuit");
-			foreach (GameObject go in s_objects.ToArray())
-				if (go && go.transform.parent == null) DestroyNow(go);
-			Prune();
+			DestroyRoots(true);
 			Quitted = true;
+		}
+
+		/// <summary>Destroys every root object (and so its children), kept ones too when all.</summary>
+		static void DestroyRoots(bool all)
+		{
+			foreach (GameObject go in s_objects.ToArray())
+				if (go && go.transform.parent == null && (all || !go.m_keep)) DestroyNow(go);
+			Prune();
 		}
 
 		internal static void Register(GameObject go) { s_objects.Add(go); }
@@ -261,7 +262,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 		public static float timeScale = 1;
 	}
 

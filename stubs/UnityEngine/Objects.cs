@@ -176,10 +176,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class MonoBehaviour : Behaviour
-	{
-		public static void print(object message) { Debug.Log(message); }
-	}
+	public class MonoBehaviour : Behaviour { }
 
 	public class Transform : Component, IEnumerable
 	{

@@ -11,7 +11,6 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float gravityScale = 1, mass = 1;
 		public bool isKinematic;
 		Vector2 m_force;
 		public void AddForce(Vector2 force) { m_force += force; }
@@ -20,7 +19,7 @@ namespace UnityEngine
 		{
 			if (!isKinematic)
 			{
-				velocity += (Physics2D.gravity * gravityScale + m_force / mass) * dt;
+				velocity += (Physics2D.gravity + m_force) * dt;
 				transform.position += (Vector3)(velocity * dt);
 			}
 			m_force = Vector2.zero;
@@ -89,19 +88,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius = 0.5f;
-		public override Bounds bounds
-		{
-			get
-			{
-				float r = radius * Mathf.Max(Mathf.Abs(transform.lossyScale.x), Mathf.Abs(transform.lossyScale.y)) * 2;
-				return new Bounds(transform.TransformPoint(offset), new Vector3(r, r, 0));
-			}
-		}
-	}
-
 	/// <summary>A line through points given in the object's local space.</summary>
 	public class EdgeCollider2D : Collider2D
 	{
@@ -115,8 +101,8 @@ namespace UnityEngine
 				for (int i = 1; i < points.Length; i++)
 				{
 					Vector2 p = World(i);
-					min = new Vector2(Mathf.Min(min.x, p.x), Mathf.Min(min.y, p.y));
-					max = new Vector2(Mathf.Max(max.x, p.x), Mathf.Max(max.y, p.y));
+					min = new Vector2(System.Math.Min(min.x, p.x), System.Math.Min(min.y, p.y));
+					max = new Vector2(System.Math.Max(max.x, p.x), System.Math.Max(max.y, p.y));
 				}
 				return new Bounds((min + max) / 2, max - min);
 			}
@@ -148,7 +134,6 @@ namespace UnityEngine
 		public Vector2 point, normal;
 		public float distance;
 		public Collider2D collider;
-		public Transform transform { get { return collider ? collider.transform : null; } }
 		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
 

@@ -59,10 +59,7 @@ namespace UnityEngine
 		public float time = 1;
 	}
 
-	public class ParticleEmitter : Component
-	{
-		public bool emit = true;
-	}
+	public class ParticleEmitter : Component { }
 
 	public class GUIText : Behaviour
 	{
@@ -72,7 +69,6 @@ namespace UnityEngine
 	/// <summary>An orthographic camera; screen pixels map to the view around its position.</summary>
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
