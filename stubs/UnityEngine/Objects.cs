@@ -136,10 +136,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 	}
 
 	public class Component : Object
@@ -149,7 +147,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_gameObject; } }
 		public Transform transform { get { return m_gameObject.transform; } }
 		public override string name { get { return m_gameObject.name; } set { m_gameObject.name = value; } }
-		public string tag { get { return m_gameObject.tag; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
@@ -157,7 +154,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-		public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
 	}
 
 	public class Behaviour : Component
