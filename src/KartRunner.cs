@@ -38,7 +38,7 @@ public class KartRunner : MonoBehaviour {
 	// The camera follows the kart's height only while the kart is on the ground.
 	public KFollow kfollow;
 	public bool Dead;
-	public bool Grounded { get; private set; }
+	public bool Grounded;
 
 	Vector3 StartPos;
 	float StartSpeed;

@@ -114,16 +114,15 @@ namespace Facebook
 
 	public enum IfNotExist
 	{
-		AddNew,
-		ReturnNull
+		AddNew
 	}
 
 	public static class FBComponentFactory
 	{
-		const string GameObjectName = "UnityFacebookSDKPlugin";
+		const string GameObjectName = "FacebookPlugin";
 
-		// Finds or creates the one plugin object and returns its T, adding one when asked to.
-		public static T GetComponent<T>(IfNotExist ifNotExist = IfNotExist.AddNew) where T : MonoBehaviour
+		// Finds or creates the one plugin object and returns its T, adding one if it has none.
+		public static T GetComponent<T>(IfNotExist ifNotExist) where T : MonoBehaviour
 		{
 			GameObject pluginObject = GameObject.Find(GameObjectName);
 			if (pluginObject == null)
@@ -133,7 +132,7 @@ namespace Facebook
 			}
 
 			T component = pluginObject.GetComponent<T>();
-			if (component == null && ifNotExist == IfNotExist.AddNew)
+			if (component == null)
 				component = pluginObject.AddComponent<T>();
 			return component;
 		}

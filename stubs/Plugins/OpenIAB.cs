@@ -83,6 +83,12 @@ namespace OnePF
 		// Purchases made and not yet consumed; only completePurchaseForTest adds to it.
 		static List<Purchase> owned = new List<Purchase>();
 
+		// Owned purchases last until the engine is reset, so one test's purchase cannot reach the next.
+		static OpenIAB()
+		{
+			EngineHost.OnReset += () => owned.Clear();
+		}
+
 		public static void init(Options options)
 		{
 			OpenIABEventManager.billingNotSupportedEvent?.Invoke("no store here");

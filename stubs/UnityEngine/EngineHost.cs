@@ -29,7 +29,10 @@ namespace UnityEngine
 
 		public static void RegisterScene(int index, Action builder) { s_scenes[index] = builder; }
 
-		/// <summary>Forgets every object, every PlayerPref and the static state; scene builders stay.</summary>
+		/// <summary>Run by Reset, for the stand-ins that keep state of their own.</summary>
+		public static event Action OnReset;
+
+		/// <summary>Forgets every object, every PlayerPref and the static state, the stand-ins' too; scene builders stay.</summary>
 		public static void Reset()
 		{
 			DestroyRoots(true);
@@ -47,6 +50,7 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Physics2D.Reset();
 			Random.seed = 1;
+			OnReset?.Invoke();
 		}
 
 		/// <summary>Loads a scene now: every object not kept by DontDestroyOnLoad is destroyed, the
@@ -267,10 +271,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow
+		C, E, Escape, N, R
 	}
 
 	public static class Input

@@ -58,11 +58,11 @@ namespace UnityEngine
 		internal bool m_active = true;
 		internal bool m_keep;
 		public int layer;
-		public string tag = "Untagged";
+		public string tag = "";
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
+		public GameObject() : this("GameObject") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -125,7 +125,7 @@ namespace UnityEngine
 			bool found = false;
 			foreach (Component c in m_components.ToArray())
 				if (c is MonoBehaviour && c) found |= EngineHost.Send((MonoBehaviour)c, methodName);
-			if (!found) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+			if (!found) Debug.LogError("No script on " + name + " has a method " + methodName);
 		}
 
 		/// <summary>The first active object with that name.</summary>
@@ -148,10 +148,8 @@ namespace UnityEngine
 		public Transform transform { get { return m_gameObject.transform; } }
 		public override string name { get { return m_gameObject.name; } set { m_gameObject.name = value; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
 	}

@@ -158,7 +158,6 @@ namespace UnityEngine
 			gravity = new Vector2(0, -9.81f);
 		}
 
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return Raycast(origin, direction, float.PositiveInfinity); }
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return Raycast(origin, direction, distance, DefaultRaycastLayers); }
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
 		{

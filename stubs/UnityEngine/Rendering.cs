@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { }
 
 	public class Material : Object
 	{
@@ -19,7 +19,6 @@ namespace UnityEngine
 	{
 		public Vector2 size;
 		public Sprite(string name, float width, float height) { this.name = name; size = new Vector2(width, height); }
-		public Bounds bounds { get { return new Bounds(Vector3.zero, size); } }
 	}
 
 	public class Texture2D : Object { }
@@ -54,10 +53,7 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
-	public class TrailRenderer : Renderer
-	{
-		public float time = 1;
-	}
+	public class TrailRenderer : Renderer { }
 
 	public class ParticleEmitter : Component { }
 
@@ -125,6 +121,5 @@ namespace UnityEngine
 		/// <summary>Kept within 0..1, as Unity does.</summary>
 		public float volume { get { return m_volume; } set { m_volume = Mathf.Clamp01(value); } }
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 }
