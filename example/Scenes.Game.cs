@@ -201,13 +201,14 @@ public static partial class Scenes
 		return piece;
 	}
 
-	// A pit to jump, a box to blast, a slope down.
+	// A pit to jump, a checkpoint past it, a box to blast, a slope down.
 	static LevelInfo GamePieceC(GameObject prefabs)
 	{
 		LevelInfo piece = GamePiece("PieceC", prefabs, -2);
 		GameTrack(piece, "Track", 0, 0, 8, 0);
 		GameTrack(piece, "Track2", 11, 0, 25, 0, 30, -2);
 		GameCheck(piece, "Start", 3, 0, false);
+		GameCheck(piece, "Check", 16, 0, false);
 		GameZone(piece, "PitKillZone", 9.5f, -4, 4, 1).gameObject.AddComponent<TriggerKillPlayer>();
 		GameObject box = Kit.Obj("Box", piece.gameObject, 22, 0.6f);
 		Kit.Sprite(box, 1, 1.2f);

@@ -23,6 +23,9 @@ public static partial class Scenes
 			data.LevelNr = i;
 			data.Normal = LevelNode("Normal" + i, entry, 1.5f);
 			data.HardMode = LevelNode("Hard" + i, entry, -1);
+			// The hard node keeps its own label; only the normal node is numbered.
+			data.HardMode.OverideNumber = false;
+			data.HardMode.textNR.text = data.HardMode.textNR2.text = "Hard";
 			menu.levels[i] = data;
 		}
 		menu.MenuButton = Kit.Button("MenuButton", menuObj, -6.5f, 4);

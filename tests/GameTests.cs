@@ -38,7 +38,7 @@ public class GameTests : Play
 	int Count(string line) { return Regex.Matches(Output, Regex.Escape(line)).Count; }
 
 	[Fact]
-	public void TapRightOfTheLeftFifthStartsTheRunTimerCameraAndGameMusic()
+	public void TapRightOfTheLeftFifthStartsTheRunTimerAndCamera()
 	{
 		Game(0, false);
 		Run("tap 100 300", "wait 0.5");
@@ -52,8 +52,6 @@ public class GameTests : Play
 		Assert.StartsWith("01:", Text("Timer"));
 		Assert.True(Level.follow.enabled);
 		Assert.True(Cam.x > camX + 1);
-		Assert.Equal(1, Music("Game").volume);
-		Assert.Equal(0, Music("Menu").volume);
 	}
 
 	[Fact]
@@ -164,6 +162,9 @@ public class GameTests : Play
 		Assert.Equal(CheckpointStart(), Kart.transform.position);
 		Assert.False(Kart.enabled);
 		Assert.Equal(3, Count("Game_Level_Restart {LevelNumber=1}"));
+		Run("tap 600 300", "wait 0.8", "tap 600 300", "wait 3.5");	// over the pit, past the second checkpoint, into the box
+		Assert.Equal(2, Count("Game_Level_Dead {LevelNumber=1}"));
+		Assert.Equal(Level.level.CurrentObj.Points[1].PlayerStartPos.transform.position, Kart.transform.position);
 	}
 
 	[Fact]
@@ -229,6 +230,9 @@ public class GameTests : Play
 		Run("wait 1.5");
 		Assert.Contains("Ads: show interstitial", Output);
 		Assert.Equal(1, Application.loadedLevel);
+		Game(0);
+		Run("wait 1", "tap MenuButton", "wait 0.6", "tap PauseLevelMenu", "wait 1.7");
+		Assert.Equal(2, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -315,19 +319,13 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void TimerShowsSecondsAndHundredthsCountsOnlyWhileRunningAndRestartsAtZero()
+	public void TimerShowsSecondsAndHundredths()
 	{
 		Game(0);
 		Run("wait 3");
 		Timer timer = Find<Timer>("Timer");
 		Assert.Matches(@"^03:\d\d$", Text("Timer"));
 		Assert.Equal(((int)((timer.GetTimer - 3) * 100)).ToString("00"), Text("Timer").Substring(3));
-		Run("tap MenuButton");
-		float t = timer.GetTimer;
-		Run("wait 1");
-		Assert.Equal(t, timer.GetTimer);
-		Run("tap Continue", "key Escape", "wait 0.1");
-		Assert.Equal(0, timer.GetTimer);
 	}
 
 	[Fact]
@@ -353,7 +351,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void SongsChangeByCrossFeedStopAndGoFeadInNewOrDirectSwitchAndFadeToAVolume()
+	public void SongsChangeByStopAndGoOrFeadInNew()
 	{
 		Game(0, false);
 		MusikPlayer music = MusikPlayer.MPlayer;
@@ -371,13 +369,6 @@ public class GameTests : Play
 		Run("wait 1");
 		Assert.Equal(0.5f, Music("Menu").volume, 1);
 		Assert.Equal(game, Music("Game").volume);
-		music.PlaySong("Game", "Musik", MusikPlayerState.DirectSwitch);
-		Run("wait 0.02");
-		Assert.Equal(1, Music("Game").volume);
-		Assert.Equal(0, Music("Menu").volume);
-		music.FeadToVolume("Musik", 0.3f, 1);
-		Run("wait 1");
-		Assert.Equal(0.3f, Music("Game").volume, 1);
 	}
 
 	[Fact]

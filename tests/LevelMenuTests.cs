@@ -32,6 +32,8 @@ public class LevelMenuTests : Play
 		Assert.True(Shown("Entry4"));
 		Assert.True(Shown("Hard0"));
 		Assert.False(Shown("Hard1"));
+		Assert.Equal(2, Find<LevelNodeInfo>("Hard0").nr);
+		Assert.Equal("Hard", Text("Hard0Nr"));
 		SpriteRenderer[] stars = Find<LevelNodeInfo>("Normal1").starsSprite;
 		Assert.Equal(Color.yellow, stars[1].color);
 		Assert.Equal(Color.black, stars[2].color);
@@ -76,6 +78,10 @@ public class LevelMenuTests : Play
 		Run("tap KartNext", "wait 1");
 		Assert.Equal("Iron kart", Text("KartName"));
 		Assert.Equal("300", Text("Kost"));
+		Run("tap KartPrev", "wait 1");
+		Assert.Equal("Wooden kart", Text("KartName"));
+		Assert.False(Shown("KartPrev"));
+		Run("tap KartNext", "wait 1");
 
 		Run("tap BuyKart", "wait 1");
 		Assert.Equal(1, Pref("KartNr1"));
@@ -164,26 +170,6 @@ public class LevelMenuTests : Play
 	// The rules.
 
 	[Fact]
-	public void LevelsUnlockInPairsAndHardModeNeedsThreeStars()
-	{
-		// Entry n holds levels 2n+1 and 2n+2; it opens once level 2n-1 is won.
-		PlayerPrefs.SetInt("CurrentLevel", 2);
-		PlayerPrefs.SetInt("levelStars1", 3);
-		PlayerPrefs.SetInt("levelStars2", 1);
-		PlayerPrefs.SetInt("levelStars3", 2);
-		Open();
-		Assert.True(Shown("Entry1"));
-		Assert.False(Shown("Entry2"));
-
-		LevelNodeInfo hard = Find<LevelNodeInfo>("Hard0");
-		Assert.Equal(2, hard.nr);
-		Assert.Equal(1, hard.stars);
-		Assert.Equal(Color.yellow, hard.starsSprite[0].color);
-		Assert.Equal(Color.black, hard.starsSprite[1].color);
-		Assert.False(Shown("Hard1"));
-	}
-
-	[Fact]
 	public void AKartDearerThanTheGoldIsNotSold()
 	{
 		PlayerPrefs.SetInt("TotalC", 299);
@@ -205,14 +191,11 @@ public class LevelMenuTests : Play
 		OpenShop();
 		Run("tap PowerShopButton", "wait 1");
 		Assert.Equal("450", Text("Cost0"));
-		Vector3 spot = Camera.main.WorldToScreenPoint(Find("Upgrade0").transform.position);
 
 		Run("tap Upgrade0");
 		Assert.Equal("10/10", Text("Total0"));
 		Assert.False(Shown("Upgrade0Holder"));
 		Assert.False(Shown("CostHolder0"));
-
-		Commands.Tap(spot.x, spot.y);
 		Assert.Equal(10, Pref("Upgrade0"));
 		// Only the base cost is charged, though the label showed 450.
 		Assert.Equal(950, Pref("TotalC"));

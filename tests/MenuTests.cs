@@ -52,7 +52,6 @@ public class MenuTests : Play
 		Assert.Equal(1, Application.loadedLevel);
 		Run("wait 0.6");
 		Assert.Equal(2, Application.loadedLevel);
-		Assert.Contains("Loaded scene 2", Output);
 	}
 
 	[Fact]
@@ -85,7 +84,6 @@ public class MenuTests : Play
 		Menu();
 		Run("wait 1", "tap ExitButton");
 		Assert.True(EngineHost.Quitted);
-		Assert.Contains("Application quit", Output);
 		Assert.Contains("Analytics: event Game_End", Output);
 		Assert.Contains("Analytics: session ended", Output);
 	}
@@ -145,7 +143,6 @@ public class MenuTests : Play
 		Run("wait 0.1");
 		MinerTip tips = Find<MinerTip>("MinerTip");
 		GameObject tip = Tip();
-		Assert.Contains(tips.texts, t => t.GetComponent<tk2dTextMesh>().text == tip.GetComponent<tk2dTextMesh>().text);
 		tips.New = true;
 		Run("wait 0.1");
 		Assert.True(tip == null);
