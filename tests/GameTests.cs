@@ -142,7 +142,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void DeathTheRestartButtonAndEscapeFadeAndPutTheKartBackAtItsCheckpoint()
+	public void DeathTheRestartButtonAndEscapeFadeAndPutTheKartBackAtTheLastCheckpoint()
 	{
 		Game(1);
 		Run("wait 2");	// into the pit's kill zone
@@ -208,7 +208,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void PauseMenuStopsTheGameContinuesAndLeavesForTheMainMenu()
+	public void PauseMenuStopsTheGameContinuesAndLeavesForTheMainOrLevelMenu()
 	{
 		Game(0);
 		Run("wait 1", "tap MenuButton", "wait 0.2");
