@@ -1,5 +1,6 @@
 // Stand-in for the analytics agent (plugin not available here): writes one console line per call; nothing is sent.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class FlurryAgent
@@ -28,17 +29,7 @@ public class FlurryAgent
 
 	public void logEvent(string eventId, Dictionary<string, string> parameters)
 	{
-		if (parameters == null)
-		{
-			logEvent(eventId);
-			return;
-		}
-
-		List<string> pairs = new List<string>();
-		foreach (KeyValuePair<string, string> pair in parameters)
-			pairs.Add(pair.Key + "=" + pair.Value);
-
-		Debug.Log("Analytics: event " + eventId + " {" + string.Join(", ", pairs) + "}");
+		Debug.Log("Analytics: event " + eventId + " {" + string.Join(", ", parameters.Select(pair => pair.Key + "=" + pair.Value)) + "}");
 	}
 
 	public void onEndSession()

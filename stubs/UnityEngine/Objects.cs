@@ -137,7 +137,6 @@ namespace UnityEngine
 		}
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 	}
 
 	public class Component : Object
@@ -220,25 +219,21 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return m_parent; }
-			set { SetParent(value, true); }
-		}
-		public void SetParent(Transform value, bool worldPositionStays)
-		{
-			if (value == m_parent) return;
-			Vector3 p = position, s = lossyScale;
-			Quaternion r = rotation;
-			bool was = gameObject.activeInHierarchy;
-			if (m_parent != null) m_parent.m_children.Remove(this);
-			m_parent = value;
-			if (value != null) value.m_children.Add(this);
-			if (worldPositionStays)
+			set
 			{
+				if (value == m_parent) return;
+				Vector3 p = position, s = lossyScale;
+				Quaternion r = rotation;
+				bool was = gameObject.activeInHierarchy;
+				if (m_parent != null) m_parent.m_children.Remove(this);
+				m_parent = value;
+				if (value != null) value.m_children.Add(this);
 				position = p;
 				rotation = r;
 				Vector3 ps = value == null ? Vector3.one : value.lossyScale;
 				m_localScale = new Vector3(Div(s.x, ps.x), Div(s.y, ps.y), Div(s.z, ps.z));
+				EngineHost.ActiveChanged(gameObject, was);
 			}
-			EngineHost.ActiveChanged(gameObject, was);
 		}
 
 		public void Rotate(Vector3 eulerAngles) { m_localRotation = m_localRotation * Quaternion.Euler(eulerAngles); }

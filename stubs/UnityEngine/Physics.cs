@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's 2D physics (the engine is not available here), kept plain:
 // Rigidbody2D bodies move under velocity, gravity and forces (no collision response); overlapping
-// collider bounds where one is a trigger and one has a Rigidbody2D send OnTriggerEnter2D / Stay2D /
-// Exit2D to both objects; Physics2D.Raycast hits BoxCollider2D and EdgeCollider2D, and
+// collider bounds where one is a trigger and one has a Rigidbody2D send OnTriggerEnter2D / Stay2D
+// to both objects; Physics2D.Raycast hits BoxCollider2D and EdgeCollider2D, and
 // Physics.Raycast tests the same colliders in the plane of the game.
 using System.Collections.Generic;
 using System.Linq;
@@ -36,7 +36,7 @@ namespace UnityEngine
 			get
 			{
 				for (Transform t = transform; t != null; t = t.parent)
-					if (t.gameObject.rigidbody2D != null) return t.gameObject.rigidbody2D;
+					if (t.GetComponent<Rigidbody2D>() != null) return t.GetComponent<Rigidbody2D>();
 				return null;
 			}
 		}
@@ -197,12 +197,6 @@ namespace UnityEngine
 					if (!(a.isTrigger || b.isTrigger) || (bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j]) continue;
 					if (Ignored(a.gameObject.layer, b.gameObject.layer) || !bounds[i].Intersects(bounds[j])) continue;
 					now.Add((a, b));
-				}
-			foreach ((Collider2D a, Collider2D b) in s_touching)
-				if (!now.Contains((a, b)) && a && b)
-				{
-					EngineHost.SendTrigger(a.gameObject, "OnTriggerExit2D", b);
-					EngineHost.SendTrigger(b.gameObject, "OnTriggerExit2D", a);
 				}
 			foreach ((Collider2D a, Collider2D b) in now)
 			{
