@@ -109,7 +109,7 @@ public class FacebookChare : MonoBehaviour
 
 	/// <summary>
 	/// actionNR 1 awards the daily bonus only when the stored "today" day differs from today's day
-	/// of month.
+	/// count.
 	/// </summary>
 	private void Action()
 	{
@@ -122,8 +122,8 @@ public class FacebookChare : MonoBehaviour
 		{
 			FeedLinkDescription = "I am playing TNT Kart, check it out on Google Play and help me get all gold!";
 			moreDaimonds = 0;
-			// Day of month only, so the same day in a later month counts as already claimed.
-			if (PlayerPrefs.GetInt("today", -1) != DateTime.Now.Day)
+			// Days since 0001-01-01, so the same day of a later month is a new day.
+			if (PlayerPrefs.GetInt("today", -1) != DateTime.Now.Subtract(DateTime.MinValue).Days)
 			{
 				moreDaimonds = 5;
 			}
@@ -165,7 +165,7 @@ public class FacebookChare : MonoBehaviour
 		// daily reward.
 		if (moreDaimonds == 5)
 		{
-			PlayerPrefs.SetInt("today", DateTime.Now.Day);
+			PlayerPrefs.SetInt("today", DateTime.Now.Subtract(DateTime.MinValue).Days);
 			WorldHelper.ChangeCoin(10);
 			MinerTip.Instance.New = true;
 			FlurryAgent.Instance.logEvent("Facebook_GetGold");

@@ -184,14 +184,16 @@ public static class MousePos
 {
     static Vector3 m_mousePos;
     static Vector3 m_scenePos;
+    static Vector3 m_camPos;
 
     public static Vector3 Get()
     {
-        if (Input.mousePosition == m_mousePos)
+        if (Input.mousePosition == m_mousePos && Camera.main.transform.position == m_camPos)
         {
             return m_scenePos;
         }
         m_mousePos = Input.mousePosition;
+        m_camPos = Camera.main.transform.position;
         m_scenePos = Camera.main.ScreenToWorldPoint(m_mousePos);
         return m_scenePos;
     }
@@ -200,14 +202,18 @@ public static class MousePosOwnCam
 {
     static Vector3 m_mousePos;
     static Vector3 m_scenePos;
+    static Vector3 m_camPos;
+    static Camera m_cam;
 
     public static Vector3 Get(Camera cam)
     {
-        if (Input.mousePosition == m_mousePos)
+        if (Input.mousePosition == m_mousePos && cam == m_cam && cam.transform.position == m_camPos)
         {
             return m_scenePos;
         }
         m_mousePos = Input.mousePosition;
+        m_camPos = cam.transform.position;
+        m_cam = cam;
         m_scenePos = cam.ScreenToWorldPoint(m_mousePos);
         return m_scenePos;
     }

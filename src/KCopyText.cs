@@ -11,7 +11,7 @@ public class KCopyText : MonoBehaviour
 	// Use this for initialization
 	void Start () 
     {
-        GameObject temp = Instantiate(new GameObject()) as GameObject;
+        GameObject temp = new GameObject();
         temp.AddComponent<tk2dTextMesh>();
         temp.transform.parent = transform;
         temp.transform.position = transform.position + Offcet;

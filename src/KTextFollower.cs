@@ -28,9 +28,11 @@ public class KTextFollower : MonoBehaviour
         }
     }
 
-    void OnEnabled()
+    void OnEnable()
     {
-        Check();
+        // The first OnEnable comes before Start has found the texts.
+        if (current)
+            Check();
     }
     void Check()
     {

@@ -97,8 +97,8 @@ public class KartShop : MonoBehaviour {
 		}
 		
 		
-		// The check is against the displayed, still animating coin count, not the stored total.
-		if(BuyButton.gameObject.activeInHierarchy && BuyButton.State==StateButton.Pressed&&currentCoins>=CurrentKart.cost){
+		// The check is against the stored total, not the displayed, still animating coin count.
+		if(BuyButton.gameObject.activeInHierarchy && BuyButton.State==StateButton.Pressed&&TempGold>=CurrentKart.cost){
 			PlayerPrefs.SetInt("KartNr"+counter, 1);
 			LoadObj(false);
 			WorldHelper.ChangeCoin(-CurrentKart.cost);

@@ -134,9 +134,8 @@ public class KartUpgrade : MonoBehaviour
 
     void Uppgrade( int index)
     {
-        // Affordability is checked against the base Cost and only Cost is deducted, although the
-        // label shows Cost times the current level.
-        if (TotalCoins < item.Cost) return;
+        // The price is the label's: Cost times the level before this upgrade.
+        if (TotalCoins < item.Cost * item.m_CurrentNr) return;
         if (item.m_CurrentNr >= 10) return;
 
         item.m_CurrentNr++;
@@ -144,7 +143,7 @@ public class KartUpgrade : MonoBehaviour
         item.m_Total.text = item.m_CurrentNr + "/10";
         item.m_cost.text = "" + (item.Cost + (item.m_CurrentNr-1) * item.Cost);
 
-        TotalCoins = WorldHelper.ChangeCoin(-item.Cost) ;        
+        TotalCoins = WorldHelper.ChangeCoin(-item.Cost * (item.m_CurrentNr - 1)) ;        
 
         if (item.m_CurrentNr >= 10)
         {

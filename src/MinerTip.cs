@@ -31,7 +31,7 @@ public class MinerTip : MonoBehaviour {
 			Destroy(Current);
 		
 		int ranInt =0;
-		if(PlayerPrefs.GetInt("today",-1)!=System.DateTime.Now.Day)
+		if(PlayerPrefs.GetInt("today",-1)!=System.DateTime.Now.Subtract(System.DateTime.MinValue).Days)
 			ranInt = Random.Range(-(int)(texts.Count*1.2f), texts.Count);
 		else{
 			// On the same day, index 0 is never picked; when "No" is 0, negatives clamp to 1

@@ -79,15 +79,16 @@ public class OpenGameShop : MonoBehaviour
 			Debug.Log ("OpenDaimondShop");
 			
 			FlurryAgent.Instance.logEvent("Menu_Shop_OpenDaimondShop");
+		}
 			
-			if(Input.GetKeyDown(KeyCode.Escape) )
-			{
-				OpenShop = false;
-				LoadingText.SetActive(false);
-				
-				FlurryAgent.Instance.logEvent("Menu_Shop_ExitDaimondShop");
-				
-			}
+		if(GameShop.activeInHierarchy && Input.GetKeyDown(KeyCode.Escape) )
+		{
+			OpenShop = false;
+			GameShop.SetActive(false);
+			LoadingText.SetActive(false);
+			
+			FlurryAgent.Instance.logEvent("Menu_Shop_ExitDaimondShop");
+			
 		}
 	}
 	

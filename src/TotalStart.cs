@@ -8,9 +8,8 @@ public class TotalStart : MonoBehaviour {
 	public tk2dTextMesh text;
 	// Use this for initialization
 	void Start () {
-		// Counting starts at 1 and stops before Levels, so levelStars keys 1 to Levels-1 are added
-		// while the maximum is Levels*3.
-		for(int i = 1; i<Levels;i++)
+		// levelStars keys 1 to Levels are added; the maximum is Levels*3.
+		for(int i = 1; i<=Levels;i++)
 			stars += PlayerPrefs.GetInt("levelStars"+i, 0);
 	
 		text.text = ""+stars+"/"+(Levels*3);

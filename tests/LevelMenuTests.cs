@@ -98,12 +98,13 @@ public class LevelMenuTests : Play
 	[Fact]
 	public void UpgradesCostGoldAndShowTheirInfo()
 	{
-		PlayerPrefs.SetInt("TotalC", 1000);
+		PlayerPrefs.SetInt("TotalC", 450);
 		Open();
 		OpenShop();
-		Run("tap PowerShopButton", "wait 1", "tap Upgrade1", "tap Upgrade1");
+		// Levels 1 and 2 cost 100 and 200; level 3's 300 is more than the 150 left.
+		Run("tap PowerShopButton", "wait 1", "tap Upgrade1", "tap Upgrade1", "tap Upgrade1");
 		Assert.Equal(3, Pref("Upgrade1"));
-		Assert.Equal(800, Pref("TotalC"));
+		Assert.Equal(150, Pref("TotalC"));
 		Assert.Equal("3/10", Text("Total1"));
 		Assert.Equal("300", Text("Cost1"));
 
@@ -172,12 +173,15 @@ public class LevelMenuTests : Play
 	[Fact]
 	public void AKartDearerThanTheGoldIsNotSold()
 	{
-		PlayerPrefs.SetInt("TotalC", 299);
+		PlayerPrefs.SetInt("TotalC", 1299);
 		Open();
 		OpenShop();
-		Run("tap KartNext", "wait 1", "tap BuyKart", "wait 1");
-		Assert.False(PlayerPrefs.HasKey("KartNr1"));
-		Assert.Equal(299, Pref("TotalC"));
+		Run("tap KartNext", "wait 1", "tap BuyKart", "tap KartNext", "wait 0.55");
+		// 999 is left while the counter still eases down from 1299 past the gold kart's 1000.
+		Assert.True(int.Parse(Text("KartCoins")) >= 1000);
+		Run("tap BuyKart", "wait 1");
+		Assert.False(PlayerPrefs.HasKey("KartNr2"));
+		Assert.Equal(999, Pref("TotalC"));
 		Assert.True(Shown("BuyKart"));
 		Assert.False(Shown("SelectKart"));
 	}
@@ -197,8 +201,7 @@ public class LevelMenuTests : Play
 		Assert.False(Shown("Upgrade0Holder"));
 		Assert.False(Shown("CostHolder0"));
 		Assert.Equal(10, Pref("Upgrade0"));
-		// Only the base cost is charged, though the label showed 450.
-		Assert.Equal(950, Pref("TotalC"));
+		Assert.Equal(550, Pref("TotalC"));
 	}
 
 	[Fact]

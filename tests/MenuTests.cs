@@ -129,7 +129,7 @@ public class MenuTests : Play
 		Assert.Contains("Facebook: posted", Output);
 		Assert.Contains("Analytics: event Facebook_GetGold", Output);
 		Assert.Equal(10, PlayerPrefs.GetInt("TotalC"));
-		Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("today"));
+		Assert.Equal(DateTime.Now.Subtract(DateTime.MinValue).Days, PlayerPrefs.GetInt("today"));
 		Assert.True(tip == null);
 		Assert.NotNull(Tip());
 		Run("wait 2");
@@ -154,7 +154,7 @@ public class MenuTests : Play
 	{
 		PlayerPrefs.SetInt("TotalC", 25);
 		PlayerPrefs.SetInt("levelStars1", 3);
-		PlayerPrefs.SetInt("levelStars2", 2);
+		PlayerPrefs.SetInt("levelStars20", 2);
 		PlayerPrefs.SetInt("TotalCoinsTaken", 40);
 		PlayerPrefs.SetInt("TotalThrows", 7);
 		Menu();
@@ -216,7 +216,7 @@ public class MenuTests : Play
 	[Fact]
 	public void OnTheShareDayTheFirstTipIsNeverDrawn()
 	{
-		PlayerPrefs.SetInt("today", DateTime.Now.Day);
+		PlayerPrefs.SetInt("today", DateTime.Now.Subtract(DateTime.MinValue).Days);
 		Menu();
 		Run("wait 0.1");
 		MinerTip tips = Find<MinerTip>("MinerTip");
