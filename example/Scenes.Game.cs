@@ -126,7 +126,7 @@ public static partial class Scenes
 		dusts.partikel = new List<GameObject> { dust };
 		dusts.Parent = Kit.Obj("DustHolder").transform;
 		dusts.RotationDir = new Vector3(-1, 1, 0);
-		dusts.RotationPower = 1;
+		dusts.ForcePower = new Vector2(1, 1);
 		dusts.ASpeed = 2;
 		dusts.addScale = new Vector3(0.5f, 0.5f, 0);
 		start.runner = follow.runner = runner;

@@ -72,7 +72,7 @@ public static partial class Scenes
 		Kart kart = oldKart.AddComponent<Kart>();
 		kart.Speed = 3;
 		kart.H = 1.5f;
-		kart.GravSpeed = -0.05f;
+		kart.GravSpeed = 0.05f;
 		kart.ImgSpeed = 10;
 		kart.PlayerImg = Kit.Obj("OldKartImg", null, -103, 1.5f);
 		Kit.Sprite(kart.PlayerImg, 1.5f, 1);

@@ -69,9 +69,9 @@ public class Kart : MonoBehaviour {
 
 		if(Free){
 
-			// Grav falls over time, so after it goes negative the cart descends faster each frame.
+			// Grav grows over time, so the cart descends faster each frame.
 			m_pos -=  Vector3.up * Grav;
-			Grav -= Time.deltaTime * (GravSpeed * Speed);
+			Grav += Time.deltaTime * (GravSpeed * Speed);
 
 			transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(Vector3.up , Vector3.forward) , Time.deltaTime * RotationSpeed * RotationBackSpeed);
 			kfollow.FollowY = false;

@@ -79,6 +79,7 @@ public class KsimpleAnimation : MonoBehaviour {
                 CurrentAnimation = 0;
                 if (!Loop)
                 {
+                    Done = true;
                     Running = false;
                     return;
                 }

@@ -25,8 +25,8 @@ public class KsimplePartikle : MonoBehaviour
     {
        
 
-        RotationPower += ForceAcceleration * Time.deltaTime;
-        pos += transform.forward * RotationPower * Time.deltaTime;
+        ForcePower += ForceAcceleration * Time.deltaTime;
+        pos += transform.forward * ForcePower * Time.deltaTime;
         transform.position = pos;
 
         C.a -= Time.deltaTime * Aspeed;

@@ -44,7 +44,10 @@ public class ThrowDynamit : MonoBehaviour
     {
         runner = GetComponent<KartRunner>();
         m_first = false;
-        m_BeforThrowTimer = BeforThrowTimer;
+        // No release is pending at the start, and the aim cooldown is full as after a throw, so
+        // the first quick tap blasts the kart up.
+        m_BeforThrowTimer = -1;
+        m_beforeThrow = timeBeforeThrow;
         m_rotationPoint = ThrowPoint.transform.localRotation;
         playExp = runner.CurrentKart.explotionSprite;
         animation = runner.CurrentKart.throwAnimation;
@@ -63,6 +66,7 @@ public class ThrowDynamit : MonoBehaviour
         if (!runner.enabled || (runner.Dead))
         {
             m_first = false;
+            Time.timeScale = m_MaxTimeScale;
             return;
         }
         else if (!m_first)

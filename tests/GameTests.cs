@@ -48,6 +48,7 @@ public class GameTests : Play
 		float camX = Cam.x;
 		Run("tap 600 300", "wait 1");
 		Assert.True(Kart.enabled);
+		Assert.Equal(0, WorldHelper.GetItem(1));	// nothing thrown without a touch
 		Assert.Null(GameObject.Find("TapToStart"));
 		Assert.StartsWith("01:", Text("Timer"));
 		Assert.True(Level.follow.enabled);
@@ -297,6 +298,17 @@ public class GameTests : Play
 		Assert.Equal(thrown + 3, PlayerPrefs.GetInt("TotalThrows"));
 		Run("wait 1.5", "tap 600 300", "wait 0.3");	// landed: the count is back
 		Assert.Equal(thrown + 4, PlayerPrefs.GetInt("TotalThrows"));
+	}
+
+	[Fact]
+	public void DyingWhileAimingBringsTheTimeBack()
+	{
+		Game(1);
+		Run("wait 1", "press 600 300", "wait 0.5");
+		Assert.True(Time.timeScale < 1);
+		Run("wait 0.7");	// still aiming when the kart falls into the pit
+		Assert.True(Kart.Dead);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
