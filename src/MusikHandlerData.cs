@@ -36,7 +36,10 @@ public class MusikHandlerData{
 	}
 
 	public void Sett(MusikSettings settings){
-		m_settings = settings;
+		// Copied into the handler's own settings, so a fade here leaves the standard settings alone.
+		m_settings.MaxVolume = settings.MaxVolume;
+		m_settings.FeedInTime = settings.FeedInTime;
+		m_settings.FeedOutTime = settings.FeedOutTime;
 	}
 
 	public void FeadToVolume(float Value , float Speed ){
@@ -49,12 +52,12 @@ public class MusikHandlerData{
 
 		if(m_feadVolume){
 
-			// The fade always acts on the currently playing slot, which needs at least two sources
-			// when m_FreeSlot is true.
+			// The fade always acts on the currently playing slot; with one source both slots are
+			// source 0, as in Play.
 			if(!m_FreeSlot){
 				m_tempSource = m_Source[0];
 			}else{
-				m_tempSource = m_Source[1];
+				m_tempSource = m_Source[m_Source.Count - 1];
 			}
 
 			if(m_tempSource.volume < m_settings.MaxVolume){
@@ -65,8 +68,7 @@ public class MusikHandlerData{
 					m_feadVolume = false;
 				}
 			}
-
-			if(m_tempSource.volume > m_settings.MaxVolume){
+			else if(m_tempSource.volume > m_settings.MaxVolume){
 				m_tempSource.volume -= Time.deltaTime * m_feadSpeed;
 				if(m_tempSource.volume < m_settings.MaxVolume){
 					m_feadVolume = false;
@@ -100,7 +102,7 @@ public class MusikHandlerData{
 		if(!m_FreeSlot){
 			m_tempSource = m_Source[0];
 		}else{
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}
 
 		// FeedInTime is a rate per second, not a duration: 0.5 reaches volume 1 in about 2
@@ -118,10 +120,10 @@ public class MusikHandlerData{
 		if(!m_FreeSlot){
 			m_tempSource = m_Source[0];
 		}else{
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}
 		
-		m_tempSource.volume += Time.deltaTime * m_settings.FeedInTime;
+		m_tempSource.volume = Mathf.MoveTowards(m_tempSource.volume, m_settings.MaxVolume, Time.deltaTime * m_settings.FeedInTime);
 
 		// Done only when the new slot is at full volume and the old one is silent in the same
 		// frame.
@@ -132,7 +134,7 @@ public class MusikHandlerData{
 
 
 		if(!m_FreeSlot){
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}else{
 			m_tempSource = m_Source[0];
 		}
@@ -154,7 +156,7 @@ public class MusikHandlerData{
 		m_tempCounter = 0;
 		
 		if(!m_FreeSlot){
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}else{
 			m_tempSource = m_Source[0];
 		}
@@ -174,7 +176,7 @@ public class MusikHandlerData{
 		if(!m_FreeSlot){
 			m_tempSource = m_Source[0];
 		}else{
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}
 		
 		m_tempSource.volume += Time.deltaTime * m_settings.FeedInTime;
@@ -198,13 +200,13 @@ public class MusikHandlerData{
 		if(!m_FreeSlot){
 			m_tempSource = m_Source[0];
 		}else{
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}
 		
 		m_tempSource.volume = m_settings.MaxVolume;
 		
 		if(!m_FreeSlot){
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}else{
 			m_tempSource = m_Source[0];
 		}
@@ -218,7 +220,7 @@ public class MusikHandlerData{
 		// Writes to the previous slot, not the one Play just started.
 		m_settings.MaxVolume = Volume;
 		if(!m_FreeSlot){
-			m_tempSource = m_Source[1];
+			m_tempSource = m_Source[m_Source.Count - 1];
 		}else{
 			m_tempSource = m_Source[0];
 		}

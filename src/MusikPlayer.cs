@@ -66,8 +66,6 @@ public class MusikPlayer : MonoBehaviour {
 	}
 	
 	public void PlaySong(string Name, string MusikHolder, MusikPlayerState WhatState = MusikPlayerState.CrossFeed ,bool Loop = true){
-		// The standard settings object is shared by reference, so a later fade that writes
-		// MaxVolume changes it for every holder.
 		MusikHandlersData[m_MusikDataDict[MusikHolder]].Sett(MusikStandardSettings);
 		MusikHandlersData[m_MusikDataDict[MusikHolder]].Play(MusikList[m_MusikDict[Name]].Clips , WhatState , Loop);
 

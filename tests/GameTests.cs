@@ -1,5 +1,6 @@
 // Jobs 17-19 and 21-27 (the game, scene 3) through the example's builder and commands, then the
 // rules they rest on. Level 0 drives through on its own; level 1 has a pit to jump and a box to blast.
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -381,6 +382,22 @@ public class GameTests : Play
 		Run("wait 1");
 		Assert.Equal(0.5f, Music("Menu").volume, 1);
 		Assert.Equal(game, Music("Game").volume);
+	}
+
+	[Fact]
+	public void AHolderWithOneSourceFadesItsSongIn()
+	{
+		GameObject go = Kit.Obj("Sound");
+		go.SetActive(false);
+		MusikPlayer music = go.AddComponent<MusikPlayer>();
+		music.MusikList = new List<MusikData> { new MusikData { Name = "Menu", Clips = Kit.Clip("Menu") } };
+		music.MusikHandlersData = new List<MusikHandlerData> { new MusikHandlerData { Name = "One", TotalSoundSourse = 1 } };
+		music.MusikStandardSettings = new MusikSettings { MaxVolume = 1, FeedInTime = 0.5f };
+		go.SetActive(true);
+		music.PlaySong("Menu", "One", MusikPlayerState.FeadInNew);
+		Run("wait 1");
+		Assert.Equal(0.5f, Music("Menu").volume, 1);
+		Assert.DoesNotContain("Error", Output);
 	}
 
 	[Fact]
