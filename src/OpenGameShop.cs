@@ -80,7 +80,7 @@ public class OpenGameShop : MonoBehaviour
 			
 			FlurryAgent.Instance.logEvent("Menu_Shop_OpenDaimondShop");
 		}
-			
+
 		if(GameShop.activeInHierarchy && Input.GetKeyDown(KeyCode.Escape) )
 		{
 			OpenShop = false;
