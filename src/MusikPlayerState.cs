@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum MusikPlayerState
+{
+	StopAndGo,
+	CrossFeed,
+	FeadInNew,
+	DirectSwitch
+}
