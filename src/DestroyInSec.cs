@@ -12,7 +12,7 @@ public class DestroyInSec : MonoBehaviour
 		sec -= Time.deltaTime;
 		if (sec <= 0f)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

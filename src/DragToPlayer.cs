@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class DragToPlayer : MonoBehaviour
@@ -7,13 +6,13 @@ public class DragToPlayer : MonoBehaviour
 
 	public float m_Speed;
 
-	private UnityEngine.Vector3 pos;
+	private Vector3 pos;
 
-	private UnityEngine.Vector3 posObj;
+	private Vector3 posObj;
 
 	public float m_Dist = 1f;
 
-	private int GetLevel;
+	private int m_UpgradeLevel;
 
 	private bool Inside;
 
@@ -28,22 +27,22 @@ public class DragToPlayer : MonoBehaviour
 	private void Start()
 	{
 		trigger = GetComponent<KTriggerCheck>();
-		GetLevel = PlayerPrefs.GetInt("Upgrade" + 1, 1);
-		m_Dist = 1f + 0.4f * GetLevel;
-		m_Speed = 1 + 3 * GetLevel;
+		m_UpgradeLevel = PlayerPrefs.GetInt("Upgrade" + 1, 1);
+		m_Dist = 1f + 0.4f * m_UpgradeLevel;
+		m_Speed = 1 + 3 * m_UpgradeLevel;
 	}
 
 	private void LateUpdate()
 	{
 		pos = WorldHelper.PlayerPos;
-		posObj = base.transform.position;
+		posObj = transform.position;
 		// The range check runs only every 0.05 to 0.1 seconds, so Inside can lag behind the real
 		// distance.
-		m_timer -= UnityEngine.Time.deltaTime;
+		m_timer -= Time.deltaTime;
 		if (m_timer <= 0f)
 		{
-			m_timer = UnityEngine.Random.Range(0.05f, 0.1f);
-			m_currentDist = UnityEngine.Vector2.Distance(pos, posObj);
+			m_timer = Random.Range(0.05f, 0.1f);
+			m_currentDist = Vector2.Distance(pos, posObj);
 			if (m_currentDist < m_Dist)
 			{
 				Inside = true;
@@ -58,7 +57,7 @@ public class DragToPlayer : MonoBehaviour
 			return;
 		}
 		// Within 2.4 units the trigger is flagged as touched.
-		m_currentDist = UnityEngine.Vector2.Distance(pos, posObj);
+		m_currentDist = Vector2.Distance(pos, posObj);
 		if (m_currentDist < 2.4f)
 		{
 			trigger.Triggerd = true;
@@ -72,7 +71,7 @@ public class DragToPlayer : MonoBehaviour
 		pos -= posObj;
 		pos.z = 0f;
 		pos.Normalize();
-		posObj += pos * UnityEngine.Time.deltaTime * m_Speed;
-		base.transform.position = posObj;
+		posObj += pos * Time.deltaTime * m_Speed;
+		transform.position = posObj;
 	}
 }

@@ -33,7 +33,7 @@ public class Dynimit : MonoBehaviour
 		}
 		rigidbody2D.AddForce(Vector3.down * Down);
 		// Touching the player within one unit bounces the player and detonates.
-		if (UnityEngine.Vector2.Distance(WorldHelper.PlayerPos, base.transform.position) < 1f)
+		if (Vector2.Distance(WorldHelper.PlayerPos, transform.position) < 1f)
 		{
 			WorldHelper.player.Jump();
 			Explode();
@@ -57,9 +57,9 @@ public class Dynimit : MonoBehaviour
 
 	public void Explode()
 	{
-		WorldHelper.LO.SetExpl(base.transform.position);
+		WorldHelper.LO.SetExpl(transform.position);
 		WorldHelper.skaka.Skaka = true;
 		render.enabled = false;
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

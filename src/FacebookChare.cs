@@ -63,7 +63,7 @@ public class FacebookChare : MonoBehaviour
 	{
 		if (LoggedIn)
 		{
-			UnityEngine.Debug.Log("loggad in");
+			Debug.Log("loggad in");
 			Action();
 		}
 		else
@@ -79,12 +79,12 @@ public class FacebookChare : MonoBehaviour
 
 	private void OnHideUnity(bool isGameShown)
 	{
-		UnityEngine.Debug.Log("Is game showing? " + isGameShown);
+		Debug.Log("Is game showing? " + isGameShown);
 	}
 
 	private void OnInitComplete()
 	{
-		UnityEngine.Debug.Log("FB.Init completed: Is user logged in? " + FB.IsLoggedIn);
+		Debug.Log("FB.Init completed: Is user logged in? " + FB.IsLoggedIn);
 		isInit = true;
 		debugText = "FB.Init completed: Is user logged in? " + FB.IsLoggedIn;
 	}
@@ -127,7 +127,7 @@ public class FacebookChare : MonoBehaviour
 			{
 				moreDaimonds = 5;
 			}
-			UnityEngine.Debug.Log(DateTime.Now.Day);
+			Debug.Log(DateTime.Now.Day);
 			CallFBFeed();
 		}
 		if (actionNR == 2)
@@ -159,8 +159,8 @@ public class FacebookChare : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Debug.Log("Done");
-		UnityEngine.Debug.Log(result.Text);
+		Debug.Log("Done");
+		Debug.Log(result.Text);
 		// Saving the day here, after a successful post, keeps a cancelled share from using up the
 		// daily reward.
 		if (moreDaimonds == 5)
@@ -178,7 +178,7 @@ public class FacebookChare : MonoBehaviour
 		// Each press sets the share action and logs in first if needed.
 		if (share.State == StateButton.Pressed)
 		{
-			UnityEngine.Debug.Log("FacebookShare");
+			Debug.Log("FacebookShare");
 			actionNR = 1;
 			CallFBLogin();
 		}

@@ -21,7 +21,7 @@ public class GameGUIHandler : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		if ((bool)MenueScreen && MenueScreen.State == StateButton.Pressed)
+		if (MenueScreen && MenueScreen.State == StateButton.Pressed)
 		{
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 			if (MenuObj.activeInHierarchy)
@@ -37,7 +37,7 @@ public class GameGUIHandler : MonoBehaviour
 				MusikPlayer.MPlayer.FeadToVolume("Musik", 0.4f, 2f);
 			}
 		}
-		else if ((bool)Restart && level.CanRestart && Restart.State == StateButton.Pressed)
+		else if (Restart && level.CanRestart && Restart.State == StateButton.Pressed)
 		{
 			level.Restart();
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");

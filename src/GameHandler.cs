@@ -27,7 +27,7 @@ public class GameHandler : MonoBehaviour
 	{
 		if (MusikPlayer.MPlayer == null)
 		{
-			UnityEngine.Object.Instantiate(DebugSoundHandler);
+			Instantiate(DebugSoundHandler);
 		}
 		MusikPlayer.MPlayer.PlaySong("Menu", "Musik");
 		if (TapToStart != null)

@@ -183,13 +183,11 @@ public class KButton : MonoBehaviour
         }
         get
         {
-            if (!this.enabled)
+            if (!enabled)
                 return StateButton.Nothing;
-            {
             m_activeTimer = 0.1f;
             Active = true;
             return state;
-               }
         }
     }
 }

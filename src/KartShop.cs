@@ -165,23 +165,23 @@ public class KartShop : MonoBehaviour {
 			KartName.text = CurrentKart.name;
 			Kost.text = CurrentKart.cost.ToString();
 		}
-		bool c;
+		bool owned;
 		// Kart 0 always counts as owned and never gets a KartNr key.
 		if(counter!=0)
-			c = PlayerPrefs.GetInt("KartNr"+counter, 0)==1;
+			owned = PlayerPrefs.GetInt("KartNr"+counter, 0)==1;
 		else
-			c = true;
+			owned = true;
 		
-		KostObjekt.SetActive(!c);
-		BuyButton.transform.parent.gameObject.SetActive(!c);
-		Owned.SetActive(c);
+		KostObjekt.SetActive(!owned);
+		BuyButton.transform.parent.gameObject.SetActive(!owned);
+		Owned.SetActive(owned);
 		
 		// Select is hidden for the kart already selected and otherwise shown only when the kart is
 		// owned.
 		if(PlayerPrefs.GetInt("currentKart", 0)==counter)
 			SelectButton.transform.parent.gameObject.SetActive(false);
 		else
-			SelectButton.transform.parent.gameObject.SetActive(c);
+			SelectButton.transform.parent.gameObject.SetActive(owned);
 		
 	}
 }

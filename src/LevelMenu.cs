@@ -31,7 +31,7 @@ public class LevelMenu : MonoBehaviour
         firstPos = m_Camera.transform.position;
 
         m_runLevel = false;
-        // Read here but not used in the code shown.
+        // Read here but not used.
         m_currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
 
 		levelButtons = GetComponentsInChildren<LevelNodeInfo>();

@@ -35,12 +35,12 @@ public class LevelObjects : MonoBehaviour {
 		Expls = new List<PlaySpriteAnimation>();
 		int i = 0;
 		for(;i < 2; i++){
-			Dynimit b = (Dynimit)((GameObject)Instantiate(Dynamit.gameObject)).GetComponent<Dynimit>();
+			Dynimit b = ((GameObject)Instantiate(Dynamit.gameObject)).GetComponent<Dynimit>();
 			b.transform.parent = transform;
 
 			Dynamites.Add(b);
 
-			PlaySpriteAnimation a = (PlaySpriteAnimation)((GameObject)Instantiate(ExplAnimation.gameObject)).GetComponent<PlaySpriteAnimation>();
+			PlaySpriteAnimation a = ((GameObject)Instantiate(ExplAnimation.gameObject)).GetComponent<PlaySpriteAnimation>();
 			a.transform.parent = transform;
 			a.gameObject.SetActive(false);
 			Expls.Add(a);

@@ -33,15 +33,15 @@ public class LineCreater : MonoBehaviour
 	{
 		Vector3 mouse = Input.mousePosition;
 
-		float b = Screen.width;
-		b = mouse.x / b;
-		b = b * 10 - 5;
+		float x = Screen.width;
+		x = mouse.x / x;
+		x = x * 10 - 5;
 
-		float width = Screen.height;
-		width = mouse.y / width;
-		width = width * 7 - 3.5f;
+		float y = Screen.height;
+		y = mouse.y / y;
+		y = y * 7 - 3.5f;
 
-		mousePos.x = b;
-		mousePos.y = width;
+		mousePos.x = x;
+		mousePos.y = y;
 	}
 }

@@ -11,14 +11,14 @@ public class MuteButton : MonoBehaviour
 
     bool SoundValue;
     KButton button;
-    SpriteRenderer s;
+    SpriteRenderer spriteRenderer;
     bool Lower = false;
     void Start()
     {
         // Sound is on unless "Volume" was stored as something other than 1; a missing key counts
         // as on.
-        SoundValue = UnityEngine.PlayerPrefs.GetInt("Volume", 1) == 1;
-        s = GetComponent<SpriteRenderer>();
+        SoundValue = PlayerPrefs.GetInt("Volume", 1) == 1;
+        spriteRenderer = GetComponent<SpriteRenderer>();
         button = GetComponent<KButton>();
         Check();
 
@@ -32,15 +32,15 @@ public class MuteButton : MonoBehaviour
         if (SoundValue)
         {
             AudioListener.volume = 1.0f;
-            UnityEngine.PlayerPrefs.SetInt("Volume", 1);
-            s.sprite = On;
+            PlayerPrefs.SetInt("Volume", 1);
+            spriteRenderer.sprite = On;
             
         }
         else
         {
             AudioListener.volume = 0.0f;
-            UnityEngine.PlayerPrefs.SetInt("Volume", 0);
-            s.sprite = Off;
+            PlayerPrefs.SetInt("Volume", 0);
+            spriteRenderer.sprite = Off;
 
         }
 

@@ -55,7 +55,7 @@ public class PausedMenu : MonoBehaviour
 			}
 			return;
 		}
-		if ((bool)MainMenu && MainMenu.State == StateButton.Pressed)
+		if (MainMenu && MainMenu.State == StateButton.Pressed)
 		{
 			WorldHelper.fead2.Play(true);
 			m_toMenu = true;
@@ -69,7 +69,7 @@ public class PausedMenu : MonoBehaviour
 			};
 			FlurryAgent.Instance.logEvent("Game_Level_Pause_MainMenu", parameters);
 		}
-		if ((bool)LevelMenu && LevelMenu.State == StateButton.Pressed)
+		if (LevelMenu && LevelMenu.State == StateButton.Pressed)
 		{
 			WorldHelper.fead2.Play(true);
 			m_toMenu = true;
@@ -77,15 +77,15 @@ public class PausedMenu : MonoBehaviour
 			MusikPlayer.MPlayer.PlaySong("Menu", "Musik", MusikPlayerState.CrossFeed);
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 			main = false;
-			Dictionary<string, string> parameters2 = new Dictionary<string, string>
+			Dictionary<string, string> parameters = new Dictionary<string, string>
 			{
 				{ "LevelNumber", WorldHelper.LevelPicked.ToString() }
 			};
-			FlurryAgent.Instance.logEvent("Game_Level_Pause_LevelMenu", parameters2);
+			FlurryAgent.Instance.logEvent("Game_Level_Pause_LevelMenu", parameters);
 		}
-		if ((bool)Continue && Continue.State == StateButton.Pressed)
+		if (Continue && Continue.State == StateButton.Pressed)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 			// The button state is reset so the press is not handled again when the menu is
 			// re-enabled.
 			Continue.State = StateButton.Nothing;

@@ -85,7 +85,7 @@ public class PlaySpriteAnimation : MonoBehaviour {
 		m_time = 0;
 		m_SpriteNr = 0;
 			spriteRenderer.sprite = sprites[0].sprite;
-			((Renderer)spriteRenderer).enabled = true;
+			spriteRenderer.enabled = true;
 	}
 	
 	public void StopAnimation()

@@ -14,7 +14,7 @@ public class PressItem : MonoBehaviour
 		// Pressing the item throws dynamite at this object and locks the kart jump.
 		if (button.State == StateButton.Pressed)
 		{
-			ThrowTarget.instance.Throw(base.gameObject);
+			ThrowTarget.instance.Throw(gameObject);
 			KartJump.instace.Lock();
 		}
 	}

@@ -11,6 +11,6 @@ public class Rotate : MonoBehaviour
 	private void Update()
 	{
 		// Rotates around Z at RotationSpeed degrees per second, independent of frame rate.
-		base.transform.Rotate(Vector3.forward * RotationSpeed * Time.deltaTime);
+		transform.Rotate(Vector3.forward * RotationSpeed * Time.deltaTime);
 	}
 }

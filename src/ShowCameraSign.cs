@@ -19,8 +19,8 @@ public class ShowCameraSign : MonoBehaviour
 	/// </summary>
 	public void ShowWarning(int Warningid)
 	{
-		GameObject gameObject = (GameObject)Object.Instantiate(warnings[Warningid]);
-		gameObject.transform.parent = base.transform;
-		gameObject.transform.localPosition = Vector3.forward;
+		GameObject sign = (GameObject)Instantiate(warnings[Warningid]);
+		sign.transform.parent = transform;
+		sign.transform.localPosition = Vector3.forward;
 	}
 }

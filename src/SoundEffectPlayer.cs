@@ -79,13 +79,13 @@ public class SoundEffectPlayer : MonoBehaviour {
 
 	public void PlayEffect(string Type, int ClipNr, int Pitch){
 		// Pitch is given in percent: 100 plays at normal pitch, 50 at half.
-		Debug.Log((float)Pitch * 0.01f);
-		Play(SoundEffects[m_soundEffects[Type]].Clips[ClipNr], (float)Pitch * 0.01f);
+		Debug.Log(Pitch * 0.01f);
+		Play(SoundEffects[m_soundEffects[Type]].Clips[ClipNr], Pitch * 0.01f);
 	}
 
 	public void PlayEffect(string Type , int ClipNr , int Pitch, float Volume){
 		Play(SoundEffects[m_soundEffects[Type]].Clips[ClipNr]);
-		m_Source[m_PrevCounter].pitch = (float)Pitch * 0.01f;
+		m_Source[m_PrevCounter].pitch = Pitch * 0.01f;
 		m_Source[m_PrevCounter].volume = Volume;
 	}
 

@@ -76,7 +76,7 @@ public class StartLevel : MonoBehaviour
     int face = 0;
     void RunNextLevelScene()
     {
-	    // face counts the steps reached here; nothing shown reads it.
+	    // face counts the steps reached here; nothing reads it.
 	    face = 0;
 
 		WorldHelper.player.enabled = false;

@@ -39,26 +39,26 @@ public class ThrowTarget : MonoBehaviour
 			return;
 		}
 		m_currentSpeed += Time.deltaTime * A;
-		float num = UnityEngine.Vector2.Distance(Dynamit.transform.position, target.transform.position);
+		float dist = Vector2.Distance(Dynamit.transform.position, target.transform.position);
 		// Clamping keeps the distance below m_startS, so the steering factor below stays above
 		// zero.
-		num = Mathf.Clamp(num, 0f, m_startS - 1f);
+		dist = Mathf.Clamp(dist, 0f, m_startS - 1f);
 		// Within one unit the throw ends and the target object is destroyed.
-		if (num < 1f)
+		if (dist < 1f)
 		{
 			Dynamit.SetActive(false);
 			m_throw = false;
-			Object.Destroy(target);
+			Destroy(target);
 			return;
 		}
 		// Progress toward target: with m_startS 10 and distance 4, this gives 6, times
 		// RotationSpeed, so the Lerp soon saturates.
-		num = m_startS - num;
-		UnityEngine.Vector3 vector = -Dynamit.transform.up * Time.deltaTime * m_currentSpeed;
-		vector.z = 0f;
-		Dynamit.transform.position += vector;
-		UnityEngine.Vector3 normalized = (Dynamit.transform.position - target.transform.position).normalized;
-		Dynamit.transform.rotation = Quaternion.Lerp(Dynamit.transform.rotation, Quaternion.LookRotation(Vector3.forward, normalized), num * RotationSpeed);
+		dist = m_startS - dist;
+		Vector3 step = -Dynamit.transform.up * Time.deltaTime * m_currentSpeed;
+		step.z = 0f;
+		Dynamit.transform.position += step;
+		Vector3 dir = (Dynamit.transform.position - target.transform.position).normalized;
+		Dynamit.transform.rotation = Quaternion.Lerp(Dynamit.transform.rotation, Quaternion.LookRotation(Vector3.forward, dir), dist * RotationSpeed);
 	}
 
 	public void Throw(GameObject Target)
@@ -67,14 +67,14 @@ public class ThrowTarget : MonoBehaviour
 		m_currentSpeed = Speed;
 		target = Target;
 		Dynamit.transform.position = ThrowPoint.transform.position;
-		UnityEngine.Vector3 forward = Dynamit.transform.position - target.transform.position;
-		ThrowPoint.transform.rotation = Quaternion.LookRotation(Vector3.forward, forward);
+		Vector3 dir = Dynamit.transform.position - target.transform.position;
+		ThrowPoint.transform.rotation = Quaternion.LookRotation(Vector3.forward, dir);
 		// Launch is tilted 20 degrees off the direct line so the flight curves in.
 		ThrowPoint.transform.Rotate(Vector3.forward * 20f);
 		Dynamit.transform.rotation = ThrowPoint.transform.rotation;
 		m_throw = true;
 		Dynamit.SetActive(true);
 		// Start distance is measured after repositioning and is the base for progress.
-		m_startS = UnityEngine.Vector2.Distance(Dynamit.transform.position, target.transform.position);
+		m_startS = Vector2.Distance(Dynamit.transform.position, target.transform.position);
 	}
 }
