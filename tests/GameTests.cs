@@ -1,5 +1,5 @@
-// Jobs 17-19 and 21-27 (the game, scene 3) through the example's builder and commands, then the
-// rules they rest on. Level 0 drives through on its own; level 1 has a pit to jump and a box to blast.
+// The game, scene 3, through the example's builder and commands, then the rules it rests on.
+// Level 0 drives through on its own; level 1 has a pit to jump and a box to blast.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -281,7 +281,7 @@ public class GameTests : Play
 		Assert.Single(MusikPlayer.MPlayer.GetComponentsInChildren<AudioSource>(), s => s.clip != null && s.clip.name == "Game");
 	}
 
-	// The rules the jobs rest on.
+	// The rules the game rests on.
 
 	[Fact]
 	public void InTheAirOnlyTwoThrowsCountAndAWeakThrowBlowsUpNearTheKart()

@@ -1,5 +1,5 @@
 // Scene 2: the level pages, picking a level, the kart shop, the upgrades, the gold shop and the
-// shop camera (JOBS 11-16), and the rules they rest on.
+// shop camera, and the rules they rest on.
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;

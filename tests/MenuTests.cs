@@ -1,4 +1,4 @@
-// Jobs 1-10 (intro and main menu) through the example's scenes 0 and 1, then the rules they rest on.
+// The intro and the main menu through the example's scenes 0 and 1, then the rules they rest on.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -179,7 +179,7 @@ public class MenuTests : Play
 		Assert.Equal("Ride for the gold", Find("Subtitle").transform.GetChild(0).GetComponent<tk2dTextMesh>().text);
 	}
 
-	// The rules the jobs rest on.
+	// The rules the menus rest on.
 
 	[Fact]
 	public void ButtonsIgnoreATapInTheirFirstHalfSecond()

@@ -1,4 +1,4 @@
-// The workshop, scene 4: jobs 20 and 28-32, and the rules they rest on.
+// The workshop, scene 4: its tools and components, and the rules they rest on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
